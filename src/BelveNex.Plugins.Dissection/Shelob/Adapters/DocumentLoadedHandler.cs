@@ -1,0 +1,6 @@
+using SHDocVw;
+
+namespace BelveNex.Plugins.Dissection.Shelob.Adapters
+{
+    public delegate void DocumentLoadedHandler(object sender);
+}

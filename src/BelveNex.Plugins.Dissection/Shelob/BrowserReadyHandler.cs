@@ -1,0 +1,4 @@
+namespace BelveNex.Plugins.Dissection.Shelob
+{
+    public delegate void BrowserReadyHandler(object sender, BrowserReadyArgs args);
+}

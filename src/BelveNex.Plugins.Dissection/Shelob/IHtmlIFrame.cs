@@ -1,0 +1,7 @@
+namespace BelveNex.Plugins.Dissection.Shelob
+{
+    public interface IHtmlIFrame : IHtmlElement
+    {
+        IHtmlDocument Document { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace BelveNex.Plugins.Dissection.Shelob
+{
+    interface IHtmlSelectOption : IHtmlElement
+    {
+        bool Selected { get; set; }
+    }
+
+}

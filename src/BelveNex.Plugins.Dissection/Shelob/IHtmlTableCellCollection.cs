@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace BelveNex.Plugins.Dissection.Shelob
+{
+    public interface IHtmlTableCellCollection : IEnumerable<IHtmlTableCell>
+    {
+        int Count { get; }
+        IHtmlTableCell this[int index] { get; }
+    }
+}

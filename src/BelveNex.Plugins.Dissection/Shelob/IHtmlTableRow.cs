@@ -1,0 +1,7 @@
+namespace BelveNex.Plugins.Dissection.Shelob
+{
+    public interface IHtmlTableRow : IHtmlElement
+    {
+        IHtmlTableCellCollection Cells { get; }
+    }
+}

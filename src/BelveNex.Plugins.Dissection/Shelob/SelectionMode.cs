@@ -1,0 +1,11 @@
+namespace BelveNex.Plugins.Dissection.Shelob
+{
+    public enum SelectionMode
+    {
+        Any,
+        Tables,
+        Checkboxes,
+        ListItems,
+        MenuItems
+    }
+}

@@ -1,0 +1,19 @@
+using BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers;
+using OpenQA.Selenium;
+using System.Linq;
+
+namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.HtmlElements
+{
+    class HtmlOrderedList : HtmlElement, IHtmlOrderedList
+    {
+        /// <summary>
+        /// Initialize the OrderedList control
+        /// </summary>
+        /// <param name="element"></param>
+        public HtmlOrderedList(HtmlElement element) : base(element.SeleniumElement)
+        {
+            var listItems = element.SeleniumElement.FindElements(By.XPath("li"));
+            ChildElements = listItems.Select(HtmlElement.CreateElement).ToList();
+        }
+    }
+}

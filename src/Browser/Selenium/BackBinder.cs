@@ -1,0 +1,25 @@
+using System;
+
+using BelveNex.Plugins.Dissection.Shelob;
+
+namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium
+{
+	public class BackBinder : GenericBinder
+	{
+		public override void Load(AmlParam p, IContext context)
+		{
+			if (p == null) throw new ArgumentNullException("p");
+			if (context == null) throw new ArgumentNullException("context");
+			base.Load(p, context);
+			SessionName = context.Info.Action.GetSessionName(p);
+		}
+
+		public override void Save(AmlParam p, IContext context)
+		{
+			if (p == null) throw new ArgumentNullException("p");
+			if (context == null) throw new ArgumentNullException("context");
+			base.Save(p, context);
+			context.Info.Action.SetSessionName(p, SessionName);
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace BelveNex.Plugins.Dissection.Shelob.Cores.InternetExplorer
+{
+	/// <summary>
+	/// Object representing an IE &lt;TABLE-CELL&gt; element.
+	/// This object supports the derivative <see cref="IHtmlTableCell"/>.
+	/// </summary>
+	internal class HtmlTableCell :
+		HtmlElement,
+		IHtmlTableCell
+	{
+	}
+}

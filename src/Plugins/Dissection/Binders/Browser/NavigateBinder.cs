@@ -1,0 +1,37 @@
+namespace BelveNex.Plugins.Dissection.Binders.Browser {
+    public class NavigateBinder : GenericBinder {
+
+        public const string PUrl = "URL";
+
+        private string _Url;
+        public string Url {
+            get { return _Url; }
+            set {
+                _Url = value;
+                RaisePropertyChanged("Url");
+            }
+        }
+
+        public string RUrl {
+            get {
+                if (string.IsNullOrEmpty(Url))
+                    throw new MissingRequiredParameterException(PUrl);
+                return Url;
+            }
+        }
+
+        public override void Load(AmlParam p, IContext context) {
+            base.Load(p, context);
+            SessionName = context.Info.Action.GetSessionName(p);
+
+            Url = p.GetString(PUrl, null);
+        }
+
+        public override void Save(AmlParam p, IContext context) {
+            base.Save(p, context);
+            context.Info.Action.SetSessionName(p, SessionName);
+
+            p.Set(PUrl, Url);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace BelveNex.Plugins.Dissection
+{
+    public enum BtnToClick : int
+    {
+        Left,
+        Right
+    }
+}

@@ -1,0 +1,11 @@
+namespace BelveNex.Plugins.Dissection
+{
+    public enum ClickAction : int
+    {
+        Single,
+        Double,
+        Hold,
+        Release
+
+    }
+}

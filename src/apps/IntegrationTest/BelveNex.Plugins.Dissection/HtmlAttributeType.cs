@@ -1,0 +1,10 @@
+namespace BelveNex.Plugins.Dissection
+{
+    public enum HtmlAttributeType
+    {
+        Text,
+        InnerHtml,
+        Tag,
+        Specific
+    }
+}

@@ -1,0 +1,4 @@
+namespace BelveNex.Plugins.Dissection
+{
+    public delegate void OnBrowserSelectionEnded(object sender, BrowserSelectionEndedEventArgs args);
+}
