@@ -3,7 +3,6 @@ using BelveNex.Plugins.Dissection.Shelob;
 using BelveNex.Resources.Plugins.Dissection;
 using BelveNex.Resources.Plugins.Web;
 using BelveNex.Utilities.UI.Attributes;
-using BelveNex.Utilities.UI.Constants;
 using R = BelveNex.Resources.Plugins.Dissection.R;
 
 namespace BelveNex.Plugins.Dissection

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using BelveNex.WinApi.Structs;
 
 namespace BelveNex.Plugins.Dissection {
 	[ComVisible(false)]

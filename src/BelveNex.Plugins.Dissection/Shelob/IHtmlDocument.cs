@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using BelveNex.Utilities.WinApi.Enums;
 
 namespace BelveNex.Plugins.Dissection.Shelob
 {

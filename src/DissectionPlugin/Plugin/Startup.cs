@@ -1,7 +1,6 @@
 using BelveNex.Plugins;
 using BelveNex.Plugins.ActiveAccessibility;
 using BelveNex.Plugins.Dissection.Shelob;
-using BelveNex.Plugins.Dissection.Shelob.Cores.InternetExplorer;
 using BelveNex.Plugins.Dissection.Shelob.Cores.Firefox;
 using Microsoft.Win32.SafeHandles;
 using BelveNex.Plugins.Utilities;

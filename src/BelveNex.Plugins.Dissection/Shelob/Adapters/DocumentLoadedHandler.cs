@@ -1,4 +1,3 @@
-using SHDocVw;
 
 namespace BelveNex.Plugins.Dissection.Shelob.Adapters
 {

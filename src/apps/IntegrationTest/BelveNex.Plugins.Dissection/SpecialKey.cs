@@ -1,4 +1,3 @@
-using BelveNex.AutoLib;
 using System;
 using System.Windows.Input;
 using VK = BelveNex.WinApi.Structs.VK;

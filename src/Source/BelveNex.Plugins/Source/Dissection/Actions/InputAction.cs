@@ -5,11 +5,6 @@ namespace BelveNex.Plugins.Dissection.Actions
 	using System.Windows.Forms;
 	using Activities.Input;
 	using BelveNex.Resources.Plugins.Dissection;
-	using AMU = BelveNex.Utilities;
-	using A = BelveNex.Utilities.Accessibility;
-    using AC = BelveNex.Client;
-	using W = BelveNex.Utilities.WinApi;
-	using T = BelveNex.Utilities.Test;
 
 	[
 		ActionMetadata(
@@ -51,7 +46,8 @@ namespace BelveNex.Plugins.Dissection.Actions
 					typeof(HoldKeyActivity),
 					typeof(ReleaseKeyActivity),
 					typeof(MoveMouseActivity),
-					typeof(ClickMouseActivity)
+					typeof(ClickMouseActivity),
+					typeof(LockInputActivity)
 				};
 		}
 	}

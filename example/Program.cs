@@ -1,0 +1,76 @@
+// Does the BelveNex host's part for the Dissection plug-in:
+//   list           the plug-in group, each action and its activities
+//   describe FILE  each line of FILE is one AML step: its tagline and the AML its binder saves back
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BelveNex.Plugins;
+using BelveNex.Plugins.Dissection;
+
+public static class Program
+{
+    public static IEnumerable<ActionInfo> Actions =>
+        typeof(DissectionInfo).Assembly.GetTypes()
+            .Where(t => typeof(ActionInfo).IsAssignableFrom(t) && !t.IsAbstract)
+            .Select(t => (ActionInfo)Activator.CreateInstance(t));
+
+    public static int Main(string[] args)
+    {
+        switch (args.FirstOrDefault())
+        {
+            case "list":
+                List();
+                return 0;
+            case "describe" when args.Length == 2:
+                foreach (var line in File.ReadLines(args[1]).Where(l => l.Trim().Length > 0))
+                {
+                    try
+                    {
+                        var (tagline, saved) = Describe(line);
+                        Console.WriteLine(tagline);
+                        Console.WriteLine("  " + saved);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("error: " + line.Trim() + ": " + e.Message);
+                    }
+                }
+                return 0;
+            default:
+                Console.Error.WriteLine("usage: Dissection.Example list | describe FILE");
+                return 2;
+        }
+    }
+
+    private static void List()
+    {
+        Console.WriteLine(new DissectionInfo().Group);
+        foreach (var action in Actions)
+        {
+            Console.WriteLine($"{action.Tag}: {action.Title} (default: {action.DefaultActivity.Name})");
+            foreach (var activity in action.Activities)
+                Console.WriteLine($"  {activity.Id}: {activity.Title}");
+        }
+    }
+
+    /// <summary>Loads one AML step into its activity's binder, describes it and saves it back.</summary>
+    public static (string Tagline, string Saved) Describe(string aml)
+    {
+        var step = AmlParam.Parse(aml);
+        var action = Actions.FirstOrDefault(a => string.Equals(a.Tag, step.Tag, StringComparison.OrdinalIgnoreCase))
+            ?? throw new ArgumentException("no action has the tag " + step.Tag);
+        var activity = action.GetActivity(step.ActivityId)
+            ?? throw new ArgumentException($"{action.Tag} has no activity \"{step.ActivityId}\"");
+        var context = new HostContext(activity);
+        var binder = (GenericBinder)Activator.CreateInstance(activity.BinderType);
+        binder.Load(step, context);
+
+        var args = new DescribeStepArgs(binder);
+        activity.DescribeStep(args);
+
+        var saved = new AmlParam(step.Tag, activity.Id);
+        binder.Save(saved, context);
+        return (args.Builder.ToString(), saved.ToString());
+    }
+}

@@ -1,0 +1,6 @@
+namespace BelveNex.Plugins.Dissection.Shelob
+{
+    public interface IHtmlDivision : IHtmlElement
+    {
+    }
+}

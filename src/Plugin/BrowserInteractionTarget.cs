@@ -1,0 +1,5 @@
+namespace BelveNex.Plugins.Dissection {
+	public enum BrowserInteractionTarget {
+		ElementSelection
+	}
+}

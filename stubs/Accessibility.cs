@@ -1,0 +1,26 @@
+// Stand-in for the BelveNex accessibility libraries (MSAA is not rebuilt): the types the plug-in names.
+namespace BelveNex.Accessibility
+{
+    /// <summary>A top-level window of the desktop.</summary>
+    public interface IWindow
+    {
+    }
+}
+
+namespace BelveNex.Plugins.ActiveAccessibility
+{
+    /// <summary>MSAA object roles (oleacc.h ROLE_SYSTEM_* values) that the plug-in tests.</summary>
+    public enum ROLE
+    {
+        TITLEBAR = 0x01, MENUITEM = 0x0C, COLUMNHEADER = 0x19, CELL = 0x1D, LINK = 0x1E, LIST = 0x21, LISTITEM = 0x22,
+        OUTLINE = 0x23, OUTLINEITEM = 0x24, PAGETAB = 0x25, PROPERTYPAGE = 0x26, GRAPHIC = 0x28, STATICTEXT = 0x29,
+        TEXT = 0x2A, PUSHBUTTON = 0x2B, CHECKBUTTON = 0x2C, RADIOBUTTON = 0x2D, COMBOBOX = 0x2E, DROPLIST = 0x2F,
+        BUTTONDROPDOWN = 0x38, BUTTONDROPDOWNGRID = 0x3A, SPLITBUTTON = 0x3E, IPADDRESS = 0x3F, OUTLINEBUTTON = 0x40
+    }
+
+    /// <summary>An accessible object of a window, as MSAA reports it.</summary>
+    public class AAObject
+    {
+        public ROLE Role { get; set; }
+    }
+}
