@@ -1,6 +1,7 @@
 // Does the BelveNex host's part for the Dissection plug-in:
 //   list           the plug-in group, each action and its activities
 //   describe FILE  each line of FILE is one AML step: its tagline and the AML its binder saves back
+//   upgrade FILE VERSION  each line of FILE is one AML step saved by VERSION (e.g. 8.1.0): the AML its action upgrades it to
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,8 +38,22 @@ public static class Program
                     }
                 }
                 return 0;
+            case "upgrade" when args.Length == 3:
+                var version = Version.Parse(args[2]);
+                foreach (var line in File.ReadLines(args[1]).Where(l => l.Trim().Length > 0))
+                {
+                    try
+                    {
+                        Console.WriteLine(Upgrade(line.Trim(), version));
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine("error: " + line.Trim() + ": " + e.Message);
+                    }
+                }
+                return 0;
             default:
-                Console.Error.WriteLine("usage: Dissection.Example list | describe FILE");
+                Console.Error.WriteLine("usage: Dissection.Example list | describe FILE | upgrade FILE VERSION");
                 return 2;
         }
     }
@@ -54,12 +69,23 @@ public static class Program
         }
     }
 
+    /// <summary>Upgrades one AML step saved by an older version, as the host does: its action's UpgradeAML, then UpgradeAML3.</summary>
+    public static string Upgrade(string aml, Version version)
+    {
+        var action = FindAction(AmlParam.Parse(aml).Tag);
+        var upgraded = action.UpgradeAML(aml, version.Major, version.Minor, Math.Max(version.Build, 0));
+        return action.UpgradeAML3(upgraded, version);
+    }
+
+    private static ActionInfo FindAction(string tag) =>
+        Actions.FirstOrDefault(a => string.Equals(a.Tag, tag, StringComparison.OrdinalIgnoreCase))
+            ?? throw new ArgumentException("no action has the tag " + tag);
+
     /// <summary>Loads one AML step into its activity's binder, describes it and saves it back.</summary>
     public static (string Tagline, string Saved) Describe(string aml)
     {
         var step = AmlParam.Parse(aml);
-        var action = Actions.FirstOrDefault(a => string.Equals(a.Tag, step.Tag, StringComparison.OrdinalIgnoreCase))
-            ?? throw new ArgumentException("no action has the tag " + step.Tag);
+        var action = FindAction(step.Tag);
         var activity = action.GetActivity(step.ActivityId)
             ?? throw new ArgumentException($"{action.Tag} has no activity \"{step.ActivityId}\"");
         var context = new HostContext(activity);

@@ -1,4 +1,4 @@
-// Stand-in for the BelveNex accessibility libraries (MSAA is not rebuilt): the types the plug-in names.
+// Stand-in for the BelveNex accessibility and automation libraries (MSAA is not rebuilt): the types the plug-in names.
 namespace BelveNex.Accessibility
 {
     /// <summary>A top-level window of the desktop.</summary>
@@ -22,5 +22,13 @@ namespace BelveNex.Plugins.ActiveAccessibility
     public class AAObject
     {
         public ROLE Role { get; set; }
+    }
+}
+
+namespace ActionStorm.Core.Interfaces
+{
+    /// <summary>The specification of an automation object (stand-in: the plug-in only names the type).</summary>
+    public class ObjectSpec
+    {
     }
 }

@@ -148,6 +148,13 @@ namespace BelveNex.Plugins
         public ActivityType Type { get; set; }
     }
 
+    [AttributeUsage(AttributeTargets.Class)]
+    public class LegacyActivityAttribute : Attribute
+    {
+        public string ActionTag { get; set; }
+        public string Selector { get; set; }
+    }
+
     /// <summary>Marks a class whose objects a step keeps as child objects.</summary>
     [AttributeUsage(AttributeTargets.Class)]
     public class SerializableClassAttribute : Attribute { }

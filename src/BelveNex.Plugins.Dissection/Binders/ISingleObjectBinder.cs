@@ -1,4 +1,3 @@
-using ActionStorm.Core.Interfaces;
 
 namespace BelveNex.Plugins.Dissection.Binders
 {

@@ -1,8 +1,4 @@
-using ActionStorm.Core;
-using ActionStorm.Core.Attributes;
-using ActionStorm.Core.Interfaces;
 
-using BelveNex.Utilities.UI.Constants;
 
 namespace BelveNex.Plugins.Dissection.Binders
 {

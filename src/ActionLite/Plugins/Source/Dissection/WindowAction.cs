@@ -6,11 +6,7 @@ namespace BelveNex.Plugins.Dissection.Actions
     using BelveNex.Plugins;
     using BelveNex.Plugins.Dissection;
     using BelveNex.Resources.Plugins.Dissection;
-    using AMU = BelveNex.Utilities;
-    using A = BelveNex.Utilities.Accessibility;
-    using AC = BelveNex.Client;
-    using W = BelveNex.Utilities.WinApi;
-    using T = BelveNex.Utilities.Test;
+    using A = BelveNex.Plugins.Dissection;
     using System.Linq;
 
     using BelveNex.Plugins.Dissection.Activities.Window;

@@ -1,0 +1,6 @@
+namespace BelveNex.Plugins.Dissection.Binders.Window
+{
+    public class FocusBinder : BamWindowBinder
+    {
+    }
+}
