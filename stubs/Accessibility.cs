@@ -5,6 +5,19 @@ namespace BelveNex.Accessibility
     public interface IWindow
     {
     }
+
+    /// <summary>A rule that an object's property must match to be found.</summary>
+    public class PropertyMatchRule
+    {
+        public PropertyMatchRule(string name, string value)
+        {
+            Name = name;
+            Value = value;
+        }
+
+        public string Name { get; }
+        public string Value { get; }
+    }
 }
 
 namespace BelveNex.Plugins.ActiveAccessibility

@@ -3,11 +3,7 @@ namespace BelveNex.Plugins.Dissection.Actions
     using System;
     using System.Collections.Generic;
     using System.Xml;
-    using AMU = BelveNex.Utilities;
-    using A = BelveNex.Utilities.Accessibility;
-    using AC = BelveNex.Client;
-    using W = BelveNex.Utilities.WinApi;
-    using T = BelveNex.Utilities.Test;
+    using A = BelveNex.Plugins.Dissection;
     using BelveNex.Plugins;
     using BelveNex.Plugins.Dissection;
     using BelveNex.Resources.Plugins.Dissection;

@@ -1,0 +1,6 @@
+namespace BelveNex.Plugins.Dissection.Binders.Interactivity
+{
+    public class BamMoveMouseToObjectBinder : BamInteractivityBinder
+    {
+    }
+}
