@@ -1,5 +1,6 @@
 // Stand-in for the BelveNex host SDK: AmlParam, the attributes of one AML step such as
-// <AMINPUT ACTIVITY="send_keystrokes" KEYSTROKES="abc" />, read and written in their order.
+// <AMINPUT ACTIVITY="send_keystrokes" KEYSTROKES="abc" />, read and written in their order, and its child
+// objects (classes marked [SerializableClass]), one element each with their [SerializableProperty] values.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +17,7 @@ namespace BelveNex.Plugins
         private const string No = "NO";
 
         private readonly List<KeyValuePair<string, string>> _attributes = new List<KeyValuePair<string, string>>();
+        private readonly List<XElement> _objects = new List<XElement>();
 
         public AmlParam(string tag, string activityId = null)
         {
@@ -30,6 +32,7 @@ namespace BelveNex.Plugins
             var p = new AmlParam(element.Name.LocalName);
             foreach (var attribute in element.Attributes())
                 p.Set(attribute.Name.LocalName, attribute.Value, false);
+            p._objects.AddRange(element.Elements());
             return p;
         }
 
@@ -55,6 +58,22 @@ namespace BelveNex.Plugins
             return i >= 0 ? _attributes[i].Value : defaultValue;
         }
 
+        /// <summary>Reads a value; an empty one is null when emptyIsNull.</summary>
+        public string GetString(string name, bool emptyIsNull)
+        {
+            var value = GetString(name);
+            return emptyIsNull && value == string.Empty ? null : value;
+        }
+
+        public int GetInt(string name, int defaultValue)
+        {
+            var value = GetString(name);
+            if (value == null) return defaultValue;
+            if (!int.TryParse(value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out var result))
+                throw new ParameterOutOfRangeException(name);
+            return result;
+        }
+
         public bool GetBoolean(string name) => GetBoolean(name, false);
 
         public bool GetBoolean(string name, bool defaultValue)
@@ -68,6 +87,12 @@ namespace BelveNex.Plugins
         {
             if (required && !Has(name)) throw new MissingRequiredParameterException(name);
             return GetEnum(name, (T)Enum.GetValues(typeof(T)).GetValue(0));
+        }
+
+        public T GetEnum<T>(string name, T defaultValue, bool required) where T : struct, Enum
+        {
+            if (required && !Has(name)) throw new MissingRequiredParameterException(name);
+            return GetEnum(name, defaultValue);
         }
 
         public T GetEnum<T>(string name, T defaultValue) where T : struct, Enum
@@ -99,6 +124,8 @@ namespace BelveNex.Plugins
 
         public void Set(string name, string value) => Set(name, value, true);
 
+        public void Set(string name, int value) => Set(name, value.ToString(System.Globalization.CultureInfo.InvariantCulture), false);
+
         /// <summary>Writes YES or NO; the default value is left out.</summary>
         public void Set(string name, bool value, bool defaultValue)
         {
@@ -117,8 +144,28 @@ namespace BelveNex.Plugins
 
         public void Set(string name, Enum value) => Set(name, value, true);
 
+        public IEnumerable<T> GetObjects<T>() where T : new() =>
+            _objects.Where(e => e.Name.LocalName == ObjectName(typeof(T))).Select(e =>
+            {
+                var item = new T();
+                foreach (var property in SerializableProperties(typeof(T)))
+                    property.SetValue(item, (string)e.Attribute(property.Name.ToUpperInvariant()));
+                return item;
+            }).ToList();
+
+        public void RemoveObjects() => _objects.Clear();
+
+        public void AddObjects<T>(IEnumerable<T> items) =>
+            _objects.AddRange(items.Select(item => new XElement(ObjectName(typeof(T)),
+                SerializableProperties(typeof(T)).Select(p => new XAttribute(p.Name.ToUpperInvariant(), p.GetValue(item) ?? string.Empty)))));
+
         public override string ToString() =>
-            new XElement(Tag, _attributes.Select(a => new XAttribute(a.Key, a.Value))).ToString(SaveOptions.DisableFormatting);
+            new XElement(Tag, _attributes.Select(a => new XAttribute(a.Key, a.Value)), _objects).ToString(SaveOptions.DisableFormatting);
+
+        private static string ObjectName(Type type) => type.Name.ToUpperInvariant();
+
+        private static IEnumerable<PropertyInfo> SerializableProperties(Type type) =>
+            type.GetProperties().Where(p => p.GetCustomAttribute<SerializablePropertyAttribute>() != null);
 
         private int IndexOf(string name) =>
             _attributes.FindIndex(a => string.Equals(a.Key, name, StringComparison.OrdinalIgnoreCase));

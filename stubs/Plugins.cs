@@ -93,6 +93,13 @@ namespace BelveNex.Plugins
         protected void RaisePropertyChanged(string propertyName) =>
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
+        /// <summary>The run-time value of a required text parameter.</summary>
+        protected string GetString(string paramName, string value)
+        {
+            if (string.IsNullOrEmpty(value)) throw new MissingRequiredParameterException(paramName);
+            return value;
+        }
+
         /// <summary>The run-time value of a numeric parameter.</summary>
         protected int GetInt(string paramName, string value)
         {

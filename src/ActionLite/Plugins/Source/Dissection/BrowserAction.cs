@@ -80,7 +80,7 @@ namespace BelveNex.Plugins.Dissection.Actions
                 typeof(OpenActivity), typeof(CloseActivity), typeof(AttachActivity), 
                 typeof(NavigateActivity), typeof(RefreshActivity), typeof(BackActivity),
                 typeof(ForwardActivity), typeof(NewTabActivity), typeof(DuplicateTabActivity),
-                typeof(SwitchTabActivity), typeof(CloseTabActivity), typeof(TabDetailsActivity),
+                typeof(SwitchTabActivity), typeof(CloseTabActivity), typeof(CloseOtherTabsActivity), typeof(TabDetailsActivity),
                 typeof(GetActivity), typeof(SetActivity),
                 typeof(SelectListItemActivity), typeof(SelectMenuItemActivity), typeof(InjectJavaScriptActivity),
                 typeof(StateActivity), typeof(TriggerActivity), typeof(CheckActivity), 
