@@ -1,9 +1,41 @@
 // Stand-in for the BelveNex accessibility libraries (MSAA is not rebuilt): the types the plug-in names.
+// WinAPI, the library's user32 helpers, stands for a desktop with no windows.
+using System;
+
 namespace BelveNex.Accessibility
 {
     /// <summary>A top-level window of the desktop.</summary>
     public interface IWindow
     {
+    }
+
+    public static class WinAPI
+    {
+        public delegate bool EnumWindowsProc(IntPtr hwnd, int lparam);
+
+        public struct POINT
+        {
+            public int X;
+            public int Y;
+
+            public POINT(int x, int y)
+            {
+                X = x;
+                Y = y;
+            }
+        }
+
+        /// <summary>Calls back once for each top-level window: here there is none.</summary>
+        public static bool EnumWindows(EnumWindowsProc callback, IntPtr lParam) => true;
+
+        /// <summary>The class name of a window; empty, as no handle names a window here.</summary>
+        public static string GetWindowClassW(IntPtr hwnd) => string.Empty;
+
+        public static bool IsWindowVisible(IntPtr hwnd) => false;
+
+        public static bool SetForegroundWindow(IntPtr hwnd) => false;
+
+        public static bool FocusWindowByHandler(IntPtr hwnd) => false;
     }
 }
 
