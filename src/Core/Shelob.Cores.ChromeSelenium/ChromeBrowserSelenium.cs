@@ -1,5 +1,4 @@
 using BelveNex.Plugins.Dissection.Shelob.Cores.Selenium;
-using BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Utilities;
 using BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;

@@ -13,8 +13,8 @@ public class FirefoxSeleniumDriverWrapper : SeleniumDriverWrapper
     public override bool CompareElements(IWebElement el1, IWebElement el2)
     {
         //in older Firefox driver versions the ID of the element changes after hover/mouse over, so we use bounding coordinates to compare them
-        if (el1 is RemoteWebElement remoteWebElement1
-            && el2 is RemoteWebElement remoteWebElement2)
+        if (el1 is WebElement remoteWebElement1
+            && el2 is WebElement remoteWebElement2)
             return remoteWebElement1.Coordinates.AuxiliaryLocator.ToString() == remoteWebElement2.Coordinates.AuxiliaryLocator.ToString();
         else
             return false;

@@ -8,6 +8,7 @@ using OpenQA.Selenium.Interactions;
 
 namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
 {
+    using Actions = OpenQA.Selenium.Interactions.Actions;
     public class SeleniumElement
     {
         private readonly IWebElement mSeleniumElement;

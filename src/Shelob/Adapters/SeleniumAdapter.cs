@@ -14,7 +14,6 @@ using BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers;
 using BelveNex.Plugins.Dissection.Shelob.Cores.EdgeSelenium;
 using BelveNex.Plugins.Dissection.Shelob.Cores.ChromeSelenium;
 using BelveNex.Plugins.Dissection.Shelob.Cores.FirefoxSelenium;
-using BelveNex.Plugins.Dissection.Shelob.Cores.IeSelenium;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using BelveNex.Resources.Plugins.Web;

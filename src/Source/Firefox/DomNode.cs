@@ -1,6 +1,4 @@
 using System;
-using BelveNex.Plugins.Dissection.Properties;
-using BelveNex.Plugins.Dissection.Shelob.Cores.Firefox.Events;
 
 namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
 {

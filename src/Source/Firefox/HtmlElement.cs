@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using BelveNex.Plugins.Dissection.Properties;
-using BelveNex.Plugins.Dissection.Shelob.Cores.Firefox.Events;
 using R = BelveNex.Resources.Plugins.Web.R;
 
 namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox

@@ -1,4 +1,3 @@
-using BelveNex.Plugins.Dissection.Shelob.Cores.Firefox.Events;
 
 namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
 {

@@ -37,7 +37,6 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.InternetExplorer
 				get
 				{
 					return (IHtmlTableRow)DomNode.CreateIeElement(
-						typeof(HtmlElement),
 						mColl.item(index, Type.Missing)
 						);
 				}
