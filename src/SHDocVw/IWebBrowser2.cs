@@ -14,7 +14,7 @@ namespace SHDocVw
 	{
 
 		[DispId(200)]
-		object Application
+		dynamic Application
 		{
 			[MethodImpl(MethodImplOptions.InternalCall)]
 			[return: MarshalAs(UnmanagedType.IDispatch)]
@@ -23,7 +23,7 @@ namespace SHDocVw
 		}
 
 		[DispId(203)]
-		object Document
+		dynamic Document
 		{
 			[MethodImpl(MethodImplOptions.InternalCall)]
 			[return: MarshalAs(UnmanagedType.IDispatch)]

@@ -76,6 +76,14 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters {
             Browser = ie;
             WindowHandle = (IntPtr)ie.HWND;
         }
+        public override void NavigateTo (string url) {
+            // DISPID_DOCUMENTCOMPLETE of DWebBrowserEvents2, raised when a document has loaded.
+            var documentComplete = new DWebBrowserEvents2_DocumentCompleteEventHandler(mBrowser_DocumentComplete);
+            ComEventsHelper.Remove(mBrowser, typeof(DWebBrowserEvents2).GUID, 259, documentComplete);
+            ComEventsHelper.Combine(mBrowser, typeof(DWebBrowserEvents2).GUID, 259, documentComplete);
+            object target = url;
+            Browser.Navigate2(ref target);
+        }
         public override void NavigateForward () {
             throw new ActivityException(BrowserError.BrowserUnsupported, BelveNex.Resources.Plugins.Web.R.ErrorIENotSupported);
         }

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+namespace SHDocVw
+{
+	[TypeIdentifier]
+	[Guid("EAB22AC1-30C1-11CF-A7EB-0000C05BAE0B")]
+	[ComImport]
+	public interface IWebBrowser
+	{
+	}
+}

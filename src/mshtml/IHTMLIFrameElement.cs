@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+
+namespace mshtml
+{
+	[TypeIdentifier]
+	[Guid("3050F315-98B5-11CF-BB82-00AA00BDCE0B")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+	[ComImport]
+	public interface IHTMLIFrameElement
+	{
+	}
+}
