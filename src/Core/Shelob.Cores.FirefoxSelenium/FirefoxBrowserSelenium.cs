@@ -88,6 +88,7 @@ public class FirefoxBrowserSelenium : BrowserSelenium
 
             driver = new FirefoxDriver(service, option, TimeSpan.FromMinutes(4));
             mWebDriverServiceUrl = service.ServiceUrl.ToString();
+            mDriverProcessId = service.ProcessId;
             Array.ForEach(Extensions, e => driver.InstallAddOnFromFile(e));
 
             return driver;

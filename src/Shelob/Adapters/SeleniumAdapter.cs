@@ -639,6 +639,18 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
         {
             return false;
         }
+        public override bool IsDocumentFrame(IntPtr hWnd)
+        {
+            return "Chrome_RenderWidgetHostHWND".Equals(Accessibility.WinAPI.GetWindowClassW(hWnd));
+        }
+        public override bool IsBrowserWindow(IntPtr hWnd)
+        {
+            return IsBrowserWindowClass(Accessibility.WinAPI.GetWindowClassW(hWnd));
+        }
+        public override IHtmlElement SelectAt(int x, int y)
+        {
+            return SelectCurrent();
+        }
         public override void AttachTo(IntPtr hWnd, string title, string url)
         {
             if (mIsDisposed) return;

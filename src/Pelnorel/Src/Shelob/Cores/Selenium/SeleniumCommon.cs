@@ -25,6 +25,11 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
     public class SessionData
     {
         public List<ExtensionInfo> Extensions { get; set; } = new List<ExtensionInfo>();
+        public BrowserType BrowserType { get; set; }
+        public string ServiceUrl { get; set; }
+        public string SessionId { get; set; }
+        public int DriverProcessId { get; set; }
+        public Dictionary<string, int> WindowHandles { get; set; } = new Dictionary<string, int>();
     }
 
     internal class SeleniumRemoteDriver : RemoteWebDriver
