@@ -1,12 +1,16 @@
 // Does the BelveNex host's part for the Dissection plug-in:
 //   list           the plug-in group, each action and its activities
 //   describe FILE  each line of FILE is one AML step: its tagline and the AML its binder saves back
+//   browse URL     opens Chromium on URL and prints what the browser steps read of the page
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using BelveNex.Plugins;
 using BelveNex.Plugins.Dissection;
+using BelveNex.Plugins.Dissection.Shelob;
+using BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium;
 
 public static class Program
 {
@@ -37,8 +41,11 @@ public static class Program
                     }
                 }
                 return 0;
+            case "browse" when args.Length == 2:
+                Browse(args[1]);
+                return 0;
             default:
-                Console.Error.WriteLine("usage: Dissection.Example list | describe FILE");
+                Console.Error.WriteLine("usage: Dissection.Example list | describe FILE | browse URL");
                 return 2;
         }
     }
@@ -51,6 +58,33 @@ public static class Program
             Console.WriteLine($"{action.Tag}: {action.Title} (default: {action.DefaultActivity.Name})");
             foreach (var activity in action.Activities)
                 Console.WriteLine($"  {activity.Id}: {activity.Title}");
+        }
+    }
+
+    /// <summary>Opens Chromium on the URL, prints the tab, URL, title and source length, opens a second tab, switches back and closes.</summary>
+    private static void Browse(string url)
+    {
+        using (var browser = (SeleniumAdapter)SeleniumAdapter.Create(BrowserType.Chrome))
+        using (var loaded = new ManualResetEventSlim())
+        {
+            browser.DocumentLoaded += sender => loaded.Set();
+            browser.Open();
+            browser.NavigateTo(url);
+            if (!loaded.Wait(TimeSpan.FromSeconds(30)))
+                throw new TimeoutException("the page did not finish loading: " + url);
+
+            var tab = browser.GetTabDetails();
+            Console.WriteLine($"tab: {tab.TabId} title=\"{tab.Title}\" url={tab.URL} domain={tab.Domain}");
+            Console.WriteLine("url: " + browser.CurrentUrl);
+            Console.WriteLine("title: " + browser.InjectJavaScript("return document.title;"));
+            Console.WriteLine("source: " + browser.Source.Length + " characters");
+
+            browser.NewTab(string.Empty);
+            Console.WriteLine($"new tab: {browser.GetTabDetails().TabId} ({browser.TabCount} tabs)");
+            browser.SwitchTab(SwitchTabByEnum.Id, tab.TabId);
+            Console.WriteLine("switched back: " + browser.GetTabDetails().TabId);
+            browser.CloseWindow();
+            Console.WriteLine("closed");
         }
     }
 
