@@ -2,12 +2,16 @@
 //   list           the plug-in group, each action and its activities
 //   describe FILE  each line of FILE is one AML step: its tagline and the AML its binder saves back
 //   upgrade FILE VERSION  each line of FILE is one AML step saved by VERSION (e.g. 8.1.0): the AML its action upgrades it to
+//   browse URL     opens Chromium on URL and prints what the browser steps read of the page
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using BelveNex.Plugins;
 using BelveNex.Plugins.Dissection;
+using BelveNex.Plugins.Dissection.Shelob;
+using BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium;
 
 public static class Program
 {
@@ -52,8 +56,11 @@ public static class Program
                     }
                 }
                 return 0;
+            case "browse" when args.Length == 2:
+                Browse(args[1]);
+                return 0;
             default:
-                Console.Error.WriteLine("usage: Dissection.Example list | describe FILE | upgrade FILE VERSION");
+                Console.Error.WriteLine("usage: Dissection.Example list | describe FILE | upgrade FILE VERSION | browse URL");
                 return 2;
         }
     }
@@ -80,6 +87,33 @@ public static class Program
     private static ActionInfo FindAction(string tag) =>
         Actions.FirstOrDefault(a => string.Equals(a.Tag, tag, StringComparison.OrdinalIgnoreCase))
             ?? throw new ArgumentException("no action has the tag " + tag);
+
+    /// <summary>Opens Chromium on the URL, prints the tab, URL, title and source length, opens a second tab, switches back and closes.</summary>
+    private static void Browse(string url)
+    {
+        using (var browser = (SeleniumAdapter)SeleniumAdapter.Create(BrowserType.Chrome))
+        using (var loaded = new ManualResetEventSlim())
+        {
+            browser.DocumentLoaded += sender => loaded.Set();
+            browser.Open();
+            browser.NavigateTo(url);
+            if (!loaded.Wait(TimeSpan.FromSeconds(30)))
+                throw new TimeoutException("the page did not finish loading: " + url);
+
+            var tab = browser.GetTabDetails();
+            Console.WriteLine($"tab: {tab.TabId} title=\"{tab.Title}\" url={tab.URL} domain={tab.Domain}");
+            Console.WriteLine("url: " + browser.CurrentUrl);
+            Console.WriteLine("title: " + browser.InjectJavaScript("return document.title;"));
+            Console.WriteLine("source: " + browser.Source.Length + " characters");
+
+            browser.NewTab(string.Empty);
+            Console.WriteLine($"new tab: {browser.GetTabDetails().TabId} ({browser.TabCount} tabs)");
+            browser.SwitchTab(SwitchTabByEnum.Id, tab.TabId);
+            Console.WriteLine("switched back: " + browser.GetTabDetails().TabId);
+            browser.CloseWindow();
+            Console.WriteLine("closed");
+        }
+    }
 
     /// <summary>Loads one AML step into its activity's binder, describes it and saves it back.</summary>
     public static (string Tagline, string Saved) Describe(string aml)

@@ -14,7 +14,6 @@ using BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers;
 using BelveNex.Plugins.Dissection.Shelob.Cores.EdgeSelenium;
 using BelveNex.Plugins.Dissection.Shelob.Cores.ChromeSelenium;
 using BelveNex.Plugins.Dissection.Shelob.Cores.FirefoxSelenium;
-using BelveNex.Plugins.Dissection.Shelob.Cores.IeSelenium;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using BelveNex.Resources.Plugins.Web;
@@ -639,6 +638,18 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
         public override bool IsAttachable()
         {
             return false;
+        }
+        public override bool IsDocumentFrame(IntPtr hWnd)
+        {
+            return "Chrome_RenderWidgetHostHWND".Equals(Accessibility.WinAPI.GetWindowClassW(hWnd));
+        }
+        public override bool IsBrowserWindow(IntPtr hWnd)
+        {
+            return IsBrowserWindowClass(Accessibility.WinAPI.GetWindowClassW(hWnd));
+        }
+        public override IHtmlElement SelectAt(int x, int y)
+        {
+            return SelectCurrent();
         }
         public override void AttachTo(IntPtr hWnd, string title, string url)
         {
