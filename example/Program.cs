@@ -70,7 +70,9 @@ public static class Program
         Console.WriteLine(new DissectionInfo().Group);
         foreach (var action in Actions)
         {
-            Console.WriteLine($"{action.Tag}: {action.Title} (default: {action.DefaultActivity.Name})");
+            var errors = new List<BelveNexException>();
+            action.DeclareExceptions(errors);
+            Console.WriteLine($"{action.Tag}: {action.Title} (default: {action.DefaultActivity.Name}, {errors.Count} errors)");
             foreach (var activity in action.Activities)
                 Console.WriteLine($"  {activity.Id}: {activity.Title}");
         }

@@ -1,6 +1,5 @@
 using System.Text;
 using BelveNex.Plugins.Dissection.Shelob;
-using BelveNex.Resources.Constants;
 
 namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium
 {

@@ -1,6 +1,5 @@
 using System;
 
-using BelveNex.Resources.Constants;
 
 using BelveNex.Plugins.Dissection.Shelob;
 

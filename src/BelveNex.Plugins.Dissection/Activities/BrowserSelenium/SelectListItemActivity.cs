@@ -4,7 +4,6 @@ using BelveNex.Plugins.Dissection.Binders.BrowserSelenium;
 using BelveNex.Plugins.Dissection.Shelob;
 using BelveNex.Plugins.Dissection.Shelob.Adapters;
 using BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium;
-using BelveNex.Plugins.Dissection.Shelob.InfoSelectors;
 using BelveNex.Plugins.Utilities;
 using BelveNex.Resources.Plugins.Web;
 using System.Linq;

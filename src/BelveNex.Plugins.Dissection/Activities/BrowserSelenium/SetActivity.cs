@@ -18,7 +18,7 @@ public class SetActivity : BrowserActivity
 
         var binder = (SetBinder)args.Binder;
 
-        var isTagDetailsObfuscated = false;
+        var isTagDetailsObfuscated = binder.DisguiseValue;
         if (!string.IsNullOrWhiteSpace(binder.NewValue) && (binder.NewValue.StartsWith("AM3") ||
                                                             binder.NewValue.StartsWith("AM4") ||
                                                             binder.NewValue.StartsWith("AM5")) &&

@@ -1,8 +1,4 @@
-using BelveNex.Plugins.Dissection.Properties;
-using BelveNex.Plugins.Dissection.Recorders;
 using BelveNex.Plugins.Dissection.Shelob;
-using BelveNex.Plugins.Dissection.Shelob.Interop;
-using BelveNex.Plugins.Generic.Adapters;
 using BelveNex.Utilities.UI;
 
 namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium

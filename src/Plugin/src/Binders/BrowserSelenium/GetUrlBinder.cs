@@ -1,4 +1,3 @@
-using BelveNex.Plugins.Dissection.Properties;
 
 namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium
 {

@@ -1,9 +1,6 @@
 using System;
-using BelveNex.Plugins.Dissection.Properties;
-using BelveNex.Plugins.Dissection.Recorders;
 using BelveNex.Plugins.Dissection.Shelob;
 using BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium;
-using BelveNex.Plugins.Dissection.Shelob.Interop;
 using BelveNex.Utilities.UI;
 
 namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium

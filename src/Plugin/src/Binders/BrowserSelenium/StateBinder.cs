@@ -1,4 +1,3 @@
-using BelveNex.Plugins.Dissection.Properties;
 using BelveNex.Utilities.UI;
 
 namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium

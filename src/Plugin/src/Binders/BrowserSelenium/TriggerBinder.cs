@@ -1,4 +1,3 @@
-using BelveNex.Plugins.Dissection.Properties;
 using BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium;
 using OpenQA.Selenium.Support.UI;
 
