@@ -5,9 +5,6 @@ namespace BelveNex.Plugins.Dissection.Actions
 	using BelveNex.Resources.Plugins.Web;
 	using BelveNex.Plugins;
 	using BelveNex.Plugins.Dissection;
-	using AC = BelveNex.Client;
-	using A = BelveNex.Utilities.Accessibility;
-	using AMU = BelveNex.Utilities;
 	using System.Windows.Forms;
     using BelveNex.Plugins.Dissection.Activities.Browser;
 
@@ -33,7 +30,7 @@ namespace BelveNex.Plugins.Dissection.Actions
             else if (attr == HtmlAttributeType.Text)
                 return R.BrowserInnerText;
             else
-                return string.Format(R.BrowserAttr_f, attr);
+                return string.Format(R.BrowserAttr_f, specificAttr);
         }
         
 		public override void DeclareExceptions(IList<BelveNexException> exceptions)
