@@ -10,6 +10,7 @@ using Xunit;
 /// Picking an element on a page in Chromium (BeginSelection, a user's click, EndSelection) with the stand-in of the
 /// BelveNex extension (stubs/BelveNexExtension), packed into a .crx by Chromium and loaded as the code loads extensions.
 /// </summary>
+[Collection("Chromium")]
 public class ShelobPickingTests : IDisposable
 {
     private static readonly string Page = TestPages.Url("127.0.0.1", "pick.html");

@@ -13,8 +13,10 @@ using static TestPages;
 
 /// <summary>
 /// The Shelob library driving Chromium through SeleniumAdapter, on the pages in tests/pages (see TestPages).
-/// Chromium runs only as an unprivileged user with a display (README).
+/// Chromium runs only as an unprivileged user with a display (README). The browser tests run one at a time (one
+/// collection): under Mono every browser's window handle is 0, so browsers opened together share one session file.
 /// </summary>
+[Collection("Chromium")]
 public class ShelobChromiumTests : IDisposable
 {
     private static readonly string One = TestPages.Url("127.0.0.1", "one.html");
