@@ -1,57 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using BelveNex.Plugins;
 using BelveNex.Plugins.Dissection;
 using BelveNex.Plugins.Dissection.Shelob;
-using BelveNex.Plugins.Dissection.Shelob.Adapters;
 using BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium;
-using BelveNex.Plugins.Utilities;
 using OpenQA.Selenium;
 using Xunit;
 
-/// <summary>
-/// The Shelob library driving Chromium through SeleniumAdapter, on the pages in tests/pages, served here on
-/// 127.0.0.1 and localhost (two domains). Chromium runs only as an unprivileged user with a display (README).
-/// </summary>
-public class ShelobChromiumTests : IDisposable
+/// <summary>The Shelob library driving Chromium through SeleniumAdapter: the browser, its pages and its tabs.</summary>
+[Collection("Chromium")]
+public class ShelobChromiumTests : ChromiumTest
 {
-    private static readonly int Port = FreePort();
     private static readonly string One = $"http://127.0.0.1:{Port}/one.html";
     private static readonly string Two = $"http://localhost:{Port}/two.html";
-
-    private readonly SeleniumAdapter browser = (SeleniumAdapter)SeleniumAdapter.Create(BrowserType.Chrome);
-
-    static ShelobChromiumTests()
-    {
-        var listener = new HttpListener();
-        listener.Prefixes.Add($"http://127.0.0.1:{Port}/");
-        listener.Prefixes.Add($"http://localhost:{Port}/");
-        listener.Start();
-        new Thread(() =>
-        {
-            while (true)
-            {
-                var context = listener.GetContext();
-                var page = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pages", Path.GetFileName(context.Request.Url.AbsolutePath));
-                if (File.Exists(page))
-                {
-                    var bytes = File.ReadAllBytes(page);
-                    context.Response.ContentType = "text/html";
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                }
-                else context.Response.StatusCode = 404;
-                context.Response.Close();
-            }
-        }) { IsBackground = true }.Start();
-    }
-
-    public ShelobChromiumTests() => browser.Open();
-
-    public void Dispose() => browser.Dispose();
 
     [Fact]
     public void OpensAndNavigatesUntilThePageIsLoaded()
@@ -158,30 +121,6 @@ public class ShelobChromiumTests : IDisposable
         Assert.Equal(BrowserError.TabNotFound, Assert.Throws<ActivityException>(() => browser.SwitchTab(SwitchTabByEnum.Title, "No such page")).Code);
         Assert.Equal(BrowserError.TabNotFound, Assert.Throws<ActivityException>(() => browser.SwitchTab(SwitchTabByEnum.Id, "no-such-id")).Code);
         Assert.Equal(current, browser.GetTabDetails().TabId);
-    }
-
-    private void Load(string url)
-    {
-        using (var loaded = new ManualResetEventSlim())
-        {
-            DocumentLoadedHandler onLoaded = sender => loaded.Set();
-            browser.DocumentLoaded += onLoaded;
-            browser.NavigateTo(url);
-            Assert.True(loaded.Wait(TimeSpan.FromSeconds(30)));
-            browser.DocumentLoaded -= onLoaded;
-        }
-    }
-
-    private static void WaitFor(Func<bool> condition) =>
-        Assert.False(new TimeConstrainedRepeater(TimeSpan.FromMilliseconds(100), TimeSpan.FromSeconds(30)).DoWhile(condition));
-
-    private static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
     }
 }
 
