@@ -58,7 +58,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.HtmlElements
             }
             set
             {
-                SeleniumElement.SetAttribute("checked", value.ToString());
+                SeleniumElement.SetProperty("checked", value ? value.ToString() : string.Empty); // the property; '' is false in JavaScript
             }
         }
 
