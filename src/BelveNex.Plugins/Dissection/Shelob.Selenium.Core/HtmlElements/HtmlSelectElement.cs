@@ -90,9 +90,9 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.HtmlElements
             set
             {
                 if (value)
-                    mSeleniumElement.SetAttribute(selectedAttr, value.ToString());
+                    mSeleniumElement.SetProperty(selectedAttr, value.ToString());
                 else
-                    mSeleniumElement.RemoveAttribute(selectedAttr);
+                    mSeleniumElement.SetProperty(selectedAttr, string.Empty);
             }
         }
     }
