@@ -180,7 +180,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
             return this.Execute(() =>
             {
                 IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
-                return (string)js.ExecuteScript("var el=arguments[0]; return el." + propertyName + ";", mSeleniumElement);
+                return js.ExecuteScript("var el=arguments[0]; return el." + propertyName + ";", mSeleniumElement)?.ToString();
             });
         }
 
