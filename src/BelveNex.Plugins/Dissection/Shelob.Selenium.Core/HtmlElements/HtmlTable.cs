@@ -10,7 +10,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.HtmlElements
     {
         public HtmlTable(HtmlElement element) : base(element.SeleniumElement)
         {
-            var rows = element.SeleniumElement.FindElements(By.TagName("tr")).Select(HtmlElement.CreateElement).ToList();
+            var rows = element.SeleniumElement.FindElements(By.XPath("tr|*/tr")).Select(HtmlElement.CreateElement).ToList();
             Rows = new RowCollection(rows);
         }
 
