@@ -62,7 +62,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
                 var be = element ?? GetDocumentElement(driver.WebDriver);
                 List<SeleniumElement> ret = be.FindElements(by).ToList().Select(s => new SeleniumElement(s, driver, framePath)).ToList();
                 return ret;
-            }, framePath);
+            }, framePath) ?? new List<SeleniumElement>();
         }
 
         public List<Tuple<string, SeleniumElement>> FindElementsWithContent(By by, string framePath, IWebElement element = null)
@@ -78,7 +78,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
                     items.Add(new Tuple<string, SeleniumElement>(el.GetAttribute("textContent"), new SeleniumElement(el, driver, framePath)));
                 }
                 return items;
-            }, framePath);
+            }, framePath) ?? new List<Tuple<string, SeleniumElement>>();
         }
 
         #endregion
@@ -186,7 +186,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
                     var frameConcat = iframeArr.Concat(frameArr).ToList();
                     var frames = frameConcat.Where(f => { return f.Size.Width != 0 && f.Size.Height != 0; }).OrderBy(frame => frame.Location, new PointComparer()).ToList();
                     if (index < 0 || index >= frames.Count)
-                        return;
+                        throw new NoSuchFrameException(framePath);
                     driver.SwitchTo().Frame(frames[index]);
                 }
                 else
