@@ -135,6 +135,10 @@ public class ShelobErrorTests
     }
 
     [Fact]
+    public void AttachingToAWindowNoBrowserWasOpenedInFails() =>
+        Assert.Equal(BrowserError.WindowNotFound, Assert.Throws<ActivityException>(() => SeleniumAdapter.Create(new IntPtr(7))).Code);
+
+    [Fact]
     public void ValidateExtensionsReportsADuplicateAndKeepsItOnce()
     {
         var crx = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".crx");
