@@ -5,28 +5,16 @@ using System.Threading;
 using BelveNex.Plugins;
 using BelveNex.Plugins.Dissection;
 using BelveNex.Plugins.Dissection.Shelob;
-using BelveNex.Plugins.Dissection.Shelob.Adapters;
 using BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium;
 using OpenQA.Selenium;
 using Xunit;
-using static TestPages;
 
-/// <summary>
-/// The Shelob library driving Chromium through SeleniumAdapter, on the pages in tests/pages (see TestPages).
-/// Chromium runs only as an unprivileged user with a display (README). The browser tests run one at a time (one
-/// collection): under Mono every browser's window handle is 0, so browsers opened together share one session file.
-/// </summary>
+/// <summary>The Shelob library driving Chromium through SeleniumAdapter: the browser, its pages and its tabs.</summary>
 [Collection("Chromium")]
-public class ShelobChromiumTests : IDisposable
+public class ShelobChromiumTests : ChromiumTest
 {
-    private static readonly string One = TestPages.Url("127.0.0.1", "one.html");
-    private static readonly string Two = TestPages.Url("localhost", "two.html");
-
-    private readonly SeleniumAdapter browser = (SeleniumAdapter)SeleniumAdapter.Create(BrowserType.Chrome);
-
-    public ShelobChromiumTests() => browser.Open();
-
-    public void Dispose() => browser.Dispose();
+    private static readonly string One = $"http://127.0.0.1:{Port}/one.html";
+    private static readonly string Two = $"http://localhost:{Port}/two.html";
 
     [Fact]
     public void OpensAndNavigatesUntilThePageIsLoaded()
@@ -134,8 +122,6 @@ public class ShelobChromiumTests : IDisposable
         Assert.Equal(BrowserError.TabNotFound, Assert.Throws<ActivityException>(() => browser.SwitchTab(SwitchTabByEnum.Id, "no-such-id")).Code);
         Assert.Equal(current, browser.GetTabDetails().TabId);
     }
-
-    private void Load(string url) => TestPages.Load(browser, url);
 }
 
 /// <summary>The error paths of the Selenium adapter that need no browser.</summary>
@@ -147,6 +133,10 @@ public class ShelobErrorTests
         using (var browser = (SeleniumAdapter)SeleniumAdapter.Create(BrowserType.Chrome))
             Assert.Throws<ArgumentException>(() => browser.InjectJavaScript(" "));
     }
+
+    [Fact]
+    public void AttachingToAWindowNoBrowserWasOpenedInFails() =>
+        Assert.Equal(BrowserError.WindowNotFound, Assert.Throws<ActivityException>(() => SeleniumAdapter.Create(new IntPtr(7))).Code);
 
     [Fact]
     public void ValidateExtensionsReportsADuplicateAndKeepsItOnce()

@@ -14,7 +14,7 @@ using Xunit;
 /// </summary>
 public static class TestPages
 {
-    private static readonly int Port = FreePort();
+    public static readonly int Port = FreePort();
 
     static TestPages()
     {
