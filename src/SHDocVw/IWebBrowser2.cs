@@ -9,6 +9,7 @@ namespace SHDocVw
 	[TypeIdentifier]
 	[Guid("D30C1661-CDAF-11D0-8A3E-00C04FC9E26E")]
 	[DefaultMember("Name")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[ComImport]
 	public interface IWebBrowser2 : IWebBrowserApp
 	{
@@ -96,6 +97,7 @@ namespace SHDocVw
 	}
 	[TypeIdentifier]
 	[DefaultMember("Name")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[ComImport]
 	[Guid("0002DF05-0000-0000-C000-000000000046")]
 	public interface IWebBrowserApp : IWebBrowser

@@ -7,6 +7,7 @@ namespace mshtml
 {
 	[TypeIdentifier]
 	[Guid("332C4425-26CB-11D0-B483-00C04FD90119")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[ComImport]
 	public interface IHTMLDocument2 : IHTMLDocument
 	{
