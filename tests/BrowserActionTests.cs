@@ -42,6 +42,14 @@ public class BrowserActionTests
     }
 
     [Fact]
+    public void OpenLoadsTheFinishLoadingFlagForTheBrowserOfTheStep()
+    {
+        var binder = Load<OpenBinder>("<AMWEBBROWSER ACTIVITY=\"open\" BROWSER=\"safari\" />");
+        binder.Load(AmlParam.Parse("<AMWEBBROWSER ACTIVITY=\"open\" BROWSER=\"chrome\" FINISHLOADING=\"NO\" />"), new HostContext(new BrowserAction().GetActivity("open")));
+        Assert.False(binder.FinishLoading);
+    }
+
+    [Fact]
     public void SearchCriteriaRoundTrip()
     {
         const string step = "<AMWEBBROWSER ACTIVITY=\"click\" PATH=\"/iframe[1]\" HTMLID=\"\" USEMATCH=\"3\" SESSIONNAME=\"s\"><HTMLATTRIBUTE NAME=\"class\" VALUE=\"go\" /></AMWEBBROWSER>";

@@ -5,8 +5,7 @@ using BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium;
 /// <summary>
 /// The base of the tests that drive Chromium through SeleniumAdapter: each test opens the browser, on the pages in
 /// tests/pages (served by TestPages). Chromium runs only as an unprivileged user with
-/// a display (README). Under Mono every browser's window handle is 0, so all share one session data file: the
-/// test classes that open browsers are in the collection "Chromium", which runs one test at a time.
+/// a display (README). The test classes that open browsers are in the collection "Chromium", which runs one test at a time.
 /// </summary>
 public abstract class ChromiumTest : IDisposable
 {

@@ -42,6 +42,10 @@ public class ShelobPickingTests : IDisposable
             (link.Id, link.Tag, link.TextContent, link.Path, link.MathcNo, link.Matches, link.GetAttribute("href")));
         Assert.Equal(Page, browser.CurrentUrl); // the picking click did not follow the link
 
+        browser.BeginSelection(SelectionMode.Any); // a selection ended before any pick picks nothing
+        Assert.Null(browser.EndSelection());
+        browser.RemoveJs();
+
         browser.FindElements(null, "go", null, null, null, null)[0].Click(); // disabled: the click reaches the page
         TestPages.WaitFor(() => browser.CurrentUrl == TestPages.Url("127.0.0.1", "two.html"));
     }

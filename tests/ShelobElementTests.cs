@@ -122,15 +122,16 @@ public class ShelobElementTests : ChromiumTest
     [Fact]
     public void ASecondAdapterAttachesToTheBrowserAndReadsTheSamePage()
     {
-        // Under Mono Process.MainWindowHandle is 0: it is the handle of every browser and names its session data file.
-        Assert.Equal(IntPtr.Zero, browser.WindowHandle);
-        Assert.True(File.Exists(Path.Combine(BrowserSelenium.GetWebDriverDirectory(), "WebDriverData_0.data")));
+        // Under Mono Process.MainWindowHandle is 0: the driver's process id stands for the handle and names the session data file.
+        Assert.True(File.Exists(Path.Combine(BrowserSelenium.GetWebDriverDirectory(), $"WebDriverData_{browser.WindowHandle}.data")));
         Find(id: "title")[0].Text = "Attached";
         browser.NewTab($"http://localhost:{Port}/frame.html");
 
+        using (var other = (SeleniumAdapter)SeleniumAdapter.Create(BrowserType.Chrome)) // a browser opened later keeps its own file
         using (var second = (SeleniumAdapter)SeleniumAdapter.Create(browser.WindowHandle))
         {
-            second.AttachTo(browser.WindowHandle, "Elements", Elements);
+            other.Open();
+            second.AttachTo(browser.WindowHandle, "Elem", Elements); // a part of the tab's title
 
             Assert.Equal((Elements, "Attached", 2),
                 (second.CurrentUrl, second.FindElements(null, "title", null, null, null, null).Single().Text, second.TabCount));

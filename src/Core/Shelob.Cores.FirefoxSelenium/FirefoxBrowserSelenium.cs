@@ -41,7 +41,7 @@ public class FirefoxBrowserSelenium : BrowserSelenium
                 }
                 catch
                 {
-                    if (i >= 3)
+                    if (i >= 2)
                         throw;
                 }
                 Thread.Sleep(500);
@@ -162,7 +162,7 @@ public class FirefoxBrowserSelenium : BrowserSelenium
 
             DirectoryInfo directoryInfo = new DirectoryInfo(Path.GetDirectoryName(UserProfileDirectory));
 
-            foreach (DirectoryInfo subDirectoryInfo in directoryInfo.GetDirectories())
+            foreach (DirectoryInfo subDirectoryInfo in directoryInfo.GetDirectories(Path.GetFileName(UserProfileDirectory)))
             {
                 foreach (FileInfo fileInfo in subDirectoryInfo.GetFiles("parent.lock"))
                 {

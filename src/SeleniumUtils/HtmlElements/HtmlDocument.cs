@@ -147,7 +147,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.HtmlElements
             StringBuilder sb = new StringBuilder();
             foreach (var attr in attributes)
             {
-                var value = attr.Value != null ? "='" + attr.Value + "'" : "";
+                var value = attr.Value != null ? "='" + attr.Value.Replace("\\", "\\\\").Replace("'", "\\'") + "'" : "";
                 var attrLine = "[" + attr.Name + value + "]";
                 sb.Append(attrLine);
             }

@@ -187,7 +187,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
         private void ScrollIntoView()
         {
             IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
-            js.ExecuteScript("arguments[0].scrollIntoView({ block: \"center\", behaviour: \"smooth\" });", mSeleniumElement);
+            js.ExecuteScript("arguments[0].scrollIntoView({ block: \"center\", behavior: \"smooth\" });", mSeleniumElement);
             Thread.Sleep(500);
         }
 

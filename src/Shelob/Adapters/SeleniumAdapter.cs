@@ -34,8 +34,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
             | BrowserType.Opera;
 
         private static BrowserType ChromiumBasedBrowsers
-            = BrowserType.Firefox
-             | BrowserType.Chrome
+            = BrowserType.Chrome
              | BrowserType.Edge;
 
         public static readonly IList<BrowserType> SeleniumSupportedBrowsers =
@@ -65,6 +64,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
         private string mSelectedElementPath = null;
         private bool mContinueSelection = false;
         private List<HtmlFrame> mInjectedFrames;
+        private readonly object mSelectionLock = new object();
 
         public static List<string> ValidateExtensions(string[] extensions, Action<string> onDuplicateExtension)
         {
@@ -682,12 +682,16 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
             mContinueSelection = true;
             mBrowserSelectionEnded = false;
+            mSelectedElement = null;
+            mLocatedElement = null;
 
             Task.Factory.StartNew(() =>
             {
                 while (mContinueSelection)
                 {
-                    UpdateCurrentSeleniumElement();
+                    lock (mSelectionLock)
+                        if (mContinueSelection)
+                            UpdateCurrentSeleniumElement();
                     Thread.Sleep(IsEdgeIEMode ? 200 : 50);
                 }
             });
@@ -942,7 +946,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
                         else if ($mode == 'ListItems' && $target.tagName != 'SELECT') {
                             $target = $findParentBySelector($target, 'select');
                         }
-                        else if ($mode == 'MenuItems' && ($target.tagName != 'NAV' || $target.tagName != 'DIV')) {
+                        else if ($mode == 'MenuItems' && ($target.tagName != 'NAV' && $target.tagName != 'DIV')) {
                             let menu = $findParentBySelector($target, 'nav');
 
                             if (!menu) {
@@ -1013,7 +1017,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
                         else if ($mode == 'ListItems' && $target.tagName != 'SELECT') {
                             $target = $findParentBySelector($target, 'select');
                         }
-                        else if ($mode == 'MenuItems' && ($target.tagName != 'NAV' || $target.tagName != 'DIV')) {
+                        else if ($mode == 'MenuItems' && ($target.tagName != 'NAV' && $target.tagName != 'DIV')) {
                             let menu = $findParentBySelector($target, 'nav');
 
                             if (!menu) {
@@ -1199,6 +1203,9 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
         public override LocatedElement EndSelection()
         {
+            lock (mSelectionLock) // the selection loop has ended its pass and makes no other
+                mContinueSelection = false;
+
             if (this is EdgeAdapterSelenium edge && edge.IeModeEnabled)
             {
                 UpdateCurrentSeleniumElement();
@@ -1322,7 +1329,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
             if (mIsDisposed) return;
 
             mIsDisposed = true;
-            mContinueSelection = false;
+            lock (mSelectionLock)
+                mContinueSelection = false;
             Browser.BrowserReady -= RaiseBrowserReady;
            
             if(BrowserProcess != null)

@@ -396,7 +396,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.HtmlElements
         /// <param name="keys"></param>
         public virtual void SendKeys(string keys)
         {
-            SeleniumElement.Element.SendKeys(OpenQA.Selenium.Keys.Control + System.Windows.Input.Key.A.ToString());
+            SeleniumElement.Element.SendKeys(OpenQA.Selenium.Keys.Control + System.Windows.Input.Key.A.ToString().ToLowerInvariant());
             SeleniumElement.Element.SendKeys(keys);
         }
 
@@ -584,8 +584,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.HtmlElements
         /// </summary>
         public void ToggleHighlight(bool enabled)
         {
-            if (enabled)
-                SetAttribute("style", "outline:2px solid blue");
+            mSeleniumElement.SetProperty("style.outline", enabled ? "2px solid blue" : "");
         }
     }
 }

@@ -221,10 +221,6 @@ namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium
             SessionName = context.Info.Action.GetSessionName(p);
             Url = p.GetString(PUrl, null);
 
-            FinishLoading = true;
-            if (SeleniumAdapter.SupportsAutomationSelenium(BrowserType))
-                FinishLoading = p.GetBoolean(PFinishLoading, true);
-
             bool hasField;
             PopulateWindowClass = hasField = p.Has(PWinClassVar);
             if (hasField)
@@ -277,6 +273,10 @@ namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium
                     }
                 }
             }
+
+            FinishLoading = true;
+            if (SeleniumAdapter.SupportsAutomationSelenium(BrowserType))
+                FinishLoading = p.GetBoolean(PFinishLoading, true);
 
             if (p.Has(PExtensions)) this.Extensions = p.GetString(PExtensions);
 

@@ -53,7 +53,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
         public Process CurrentProcess { get; private set; }
 
         /// <summary>
-        /// Gets the handle of the top-level browser window; it names the session data file.
+        /// Gets the handle of the top-level browser window (the driver's process id where the browser has none); it names the session data file.
         /// </summary>
         public IntPtr MainWindowHandle { get; private set; }
 
@@ -75,6 +75,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
             WebDriverWrapper = CreateSession(userProfile);
             CurrentProcess = GetChildProcess(mDriverProcessId);
             MainWindowHandle = CurrentProcess?.MainWindowHandle ?? IntPtr.Zero;
+            if (MainWindowHandle == IntPtr.Zero) // no window handle (as under Mono): the driver's process id names the session
+                MainWindowHandle = new IntPtr(mDriverProcessId);
             UpdateWindowHandlesInBrowserDataFile();
         }
 
@@ -98,7 +100,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
             foreach (var window in WebDirver.WindowHandles)
             {
                 WebDirver.SwitchTo().Window(window);
-                if ((string.IsNullOrEmpty(title) || title.Contains(WebDirver.Title))
+                if ((string.IsNullOrEmpty(title) || WebDirver.Title.Contains(title))
                     && (string.IsNullOrEmpty(url) || url.Equals(WebDirver.Url, StringComparison.OrdinalIgnoreCase)))
                     return;
             }
@@ -256,7 +258,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
             else
             {
                 using (var searcher = new ManagementObjectSearcher($"SELECT ProcessId FROM Win32_Process WHERE ParentProcessId={parentId}"))
-                    childId = searcher.Get().Cast<ManagementObject>().Select(process => Convert.ToInt32(process["ProcessId"])).FirstOrDefault();
+                using (var processes = searcher.Get())
+                    childId = processes.Cast<ManagementObject>().Select(process => { using (process) return Convert.ToInt32(process["ProcessId"]); }).FirstOrDefault();
             }
             return childId == 0 ? null : Process.GetProcessById(childId);
         }

@@ -54,7 +54,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
             try
             {
                 string pattern = $"scoped_dir{driverProcessId}";
-                var matchingDirs = Directory.EnumerateDirectories(Path.GetTempPath(), pattern + "*", SearchOption.TopDirectoryOnly).ToArray();
+                var matchingDirs = Directory.EnumerateDirectories(Path.GetTempPath(), pattern + "_*", SearchOption.TopDirectoryOnly).ToArray();
                 if (matchingDirs.Length == 0)
                     return;
 
