@@ -1,6 +1,9 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using BelveNex.Plugins;
 using BelveNex.Plugins.Dissection;
 using BelveNex.Plugins.Dissection.Actions;
@@ -50,6 +53,35 @@ public class BrowserLegacyActionTests
         var error = Assert.Throws<ActivityException>(() => connector.Connect());
         Assert.Equal(BrowserError.CannotConnectToBrowser, error.Code);
         Assert.False(connector.IsConnected);
+    }
+
+    [Fact]
+    public void AQueryGivesTheAnswerBeforeThePromptAndFailsOnceTheBrowserHasClosedTheConnection()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        foreach (var connector in new IMozPluginConnector[] { new JSshConnector("127.0.0.1", port), new RcConnector("127.0.0.1", port) })
+        {
+            var browser = Task.Run(() => // answers the greeting and one query, then closes the connection
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var (reader, writer) = (new StreamReader(client.GetStream()), new StreamWriter(client.GetStream()) { AutoFlush = true });
+                    writer.Write("Welcome!\n\n> ");
+                    reader.ReadLine();
+                    writer.Write("4\n> ");
+                    reader.ReadLine();
+                }
+            });
+            connector.Connect();
+            Assert.Equal("4", connector.Query("2+2"));
+            var query = Task.Run(() => connector.Query("document.title"));
+            Assert.True(((IAsyncResult)query).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10)));
+            Assert.Equal(BrowserError.BrowserNotConnected, ((ActivityException)query.Exception.InnerException).Code);
+            browser.Wait();
+        }
+        listener.Stop();
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using BelveNex.Plugins;
 using BelveNex.Plugins.Dissection;
@@ -124,7 +125,7 @@ public class ShelobChromiumTests : ChromiumTest
     }
 }
 
-/// <summary>The error paths of the Selenium adapter that need no browser.</summary>
+/// <summary>The rules and error paths of Shelob that need no browser.</summary>
 public class ShelobErrorTests
 {
     [Fact]
@@ -137,6 +138,11 @@ public class ShelobErrorTests
     [Fact]
     public void AttachingToAWindowNoBrowserWasOpenedInFails() =>
         Assert.Equal(BrowserError.WindowNotFound, Assert.Throws<ActivityException>(() => SeleniumAdapter.Create(new IntPtr(7))).Code);
+
+    [Fact]
+    public void AnEmptyValueInAnAttributeListStaysWithItsName() =>
+        Assert.Equal(new[] { ("id", "a"), ("title", ""), ("class", "c") },
+            HtmlAttribute.GetAttributes("id|title|class", "a||c").Select(attribute => (attribute.Name, attribute.Value)));
 
     [Fact]
     public void ValidateExtensionsReportsADuplicateAndKeepsItOnce()

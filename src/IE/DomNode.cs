@@ -13,6 +13,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.InternetExplorer {
 		}
 
 		public static IHtmlElement CreateIeElement(IHTMLElement el) {
+			if (el == null) return null;
 			HtmlElement output;
 			string name = el.tagName ?? String.Empty;
 			switch (name.ToLowerInvariant()) {

@@ -25,7 +25,7 @@ namespace BelveNex.Plugins.Dissection.Shelob {
 
 		public static HtmlAttribute[] GetAttributes(string nameList, string valueList) {
 			var names = nameList.Split(Delimiters, StringSplitOptions.RemoveEmptyEntries);
-			var values = valueList.Split(Delimiters, StringSplitOptions.RemoveEmptyEntries);
+			var values = valueList.Split(Delimiters);
 			var count = Math.Min(names.Length, values.Length);
 			var attributes = new HtmlAttribute[count];
 			for (var i = 0; i < count; i++) {

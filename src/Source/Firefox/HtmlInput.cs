@@ -23,8 +23,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
 
 		public string Value
 		{
-			get { return GetAttribute("value"); }
-			set { SetAttribute("value", value); }
+			get { return GetStringProperty("value"); }
+			set { SetProperty("value", value); }
 		}
 
 		public HtmlInputType InputType
@@ -81,6 +81,9 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
 		{
 			switch (this.InputType)
 			{
+				case HtmlInputType.Button:
+					return Resources.Plugins.Web.R.HtmlInputButton;
+
 				case HtmlInputType.Checkbox:
 					return Resources.Plugins.Web.R.HtmlInputCheckbox;
 

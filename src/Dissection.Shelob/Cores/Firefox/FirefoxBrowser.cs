@@ -75,8 +75,8 @@ var _amLt = new Array(), _amCtr = 0, sel, _amTk = new Date().getTime();
 function _amStg(el) { for (var i=el.options.length-1; i>=0; i--) if (el.options[i].selected) return el.options[i].textContent; return null; }
 function _amSts(el,tx) { for (var i=el.options.length-1; i>=0; i--) el.options[i].selected=(el.options[i].textContent==tx); }
 function _amHl(el,on) { el.style.border=(on)?'solid 2px #00f':null; }
-function _amGp(el) { for (var l = 0, t = 0, el; el != null; el = el.offsetParent) { t += el.offsetTop; l += el.offsetLeft; }; return l+','+t; }
-function _amGf(id) { var d=_amLt[id]; var w=d.defaultView; var fa=w.parent.document.getElementsByTagName('iframe'); for (var i=fa.length-1; i>=0; i--) { try { if (fa[i].contentDocument===d) return fa[i]; } catch(e) {}; return null; } }
+function _amGp(el) { var w = el.ownerDocument.defaultView; for (var l = 0, t = 0, el; el != null; el = el.offsetParent) { t += el.offsetTop; l += el.offsetLeft; }; return (l-w.scrollX)+','+(t-w.scrollY); }
+function _amGf(id) { var d=_amLt[id]; var w=d.defaultView; var fa=w.parent.document.getElementsByTagName('iframe'); for (var i=fa.length-1; i>=0; i--) { try { if (fa[i].contentDocument===d) return fa[i]; } catch(e) {}; } return null; }
 function _amEp(x,y) { return _amWn.document.elementFromPoint(x,y); }
 function _amEpc(id,x,y) { return _amLt[id].elementFromPoint(x,y); }
 function _amLd(dc) { return dc.readyState == 'complete'; }

@@ -126,16 +126,18 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
         {
             var builder = new StringBuilder();
             var buffer = new byte[512];
+            var chars = new char[512];
+            var decoder = Encoding.UTF8.GetDecoder();
             string response;
             while (true)
             {
                 var bytesRead = mInput.Read(buffer, 0, buffer.Length);
-                var portion = Encoding.UTF8.GetString(buffer, 0, bytesRead);
-                if (!portion.EndsWith("> "))
-                    builder.Append(portion);
-                else
+                if (bytesRead == 0)
+                    throw new ActivityException(BrowserError.BrowserNotConnected, R.ErrorBrowserNotConnected);
+                builder.Append(chars, 0, decoder.GetChars(buffer, 0, bytesRead, chars, 0));
+                if (builder.Length >= 2 && builder.ToString(builder.Length - 2, 2) == "> ")
                 {
-                    builder.Append(portion, 0, portion.Length - 3);
+                    builder.Length -= builder.Length > 2 && builder[builder.Length - 3] == '\n' ? 3 : 2;
                     break;
                 }
             }
@@ -286,16 +288,18 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
         {
             var builder = new StringBuilder();
             var buffer = new byte[512];
+            var chars = new char[512];
+            var decoder = Encoding.UTF8.GetDecoder();
             string response;
             while (true)
             {
                 var bytesRead = mInput.Read(buffer, 0, buffer.Length);
-                var portion = Encoding.UTF8.GetString(buffer, 0, bytesRead);
-                if (!portion.EndsWith("> "))
-                    builder.Append(portion);
-                else
+                if (bytesRead == 0)
+                    throw new ActivityException(BrowserError.BrowserNotConnected, R.ErrorBrowserNotConnected);
+                builder.Append(chars, 0, decoder.GetChars(buffer, 0, bytesRead, chars, 0));
+                if (builder.Length >= 2 && builder.ToString(builder.Length - 2, 2) == "> ")
                 {
-                    builder.Append(portion, 0, portion.Length - 3);
+                    builder.Length -= builder.Length > 2 && builder[builder.Length - 3] == '\n' ? 3 : 2;
                     break;
                 }
             }

@@ -84,6 +84,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.InternetExplorer
 		{
 			switch (InputType)
 			{
+				case HtmlInputType.Button:
+					return R.HtmlInputButton;
 				case HtmlInputType.Checkbox:
 					return R.HtmlInputCheckbox;
 				case HtmlInputType.FileUploader:

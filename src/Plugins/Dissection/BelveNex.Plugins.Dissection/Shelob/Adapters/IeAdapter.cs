@@ -144,7 +144,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters {
 
             matchedList = new List<IHtmlElement>();
             if (!string.IsNullOrWhiteSpace(id)) {
-                IHTMLElementCollection elements = doc.getElementsByName(id);
+                IHTMLElementCollection elements = doc.all;
                 foreach (IHTMLElement el in elements) {
                     if (id.Equals(el.id, StringComparison.OrdinalIgnoreCase))
                         matchedList.Add(DomNode.CreateIeElement(el));
@@ -404,7 +404,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters {
             IHTMLElement el = doc.elementFromPoint(x, y);
             if (el is IWebBrowser2) { // element is an iframe, so get the element inside the frame
                 WinAPI.POINT pos = GetElementPos(el);
-                return GetAt(el, x - pos.X, y - pos.Y, path);
+                dynamic page = doc; // pos is in the page and x, y in the window: take the page's scroll off pos
+                return GetAt(el, x - pos.X + (int)(page.documentElement.scrollLeft + page.body.scrollLeft), y - pos.Y + (int)(page.documentElement.scrollTop + page.body.scrollTop), path);
             }
             return el;
         }

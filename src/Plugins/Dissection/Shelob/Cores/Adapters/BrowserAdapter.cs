@@ -168,7 +168,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters
         public static List<string> GetTypedUrls()
         {
             var urls = new List<string>();
-            var browserUrlHistory = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\TypedURLs");
+            using (var browserUrlHistory = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\TypedURLs"))
             if (browserUrlHistory != null)
             {
                 foreach (var valueName in browserUrlHistory.GetValueNames())

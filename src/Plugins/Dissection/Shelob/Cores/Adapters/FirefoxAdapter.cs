@@ -459,8 +459,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters
             else if (!IsBrowserWindow(hWnd))
                 throw new ActivityException(BrowserError.WindowNotFound, Resources.Plugins.Web.R.ErrorBrowserWindowNotFound);
 
-            if (Browser != null)
-                Browser.Dispose();
+            if (mBrowser != null)
+                mBrowser.Dispose();
 
             if ((mBrowser = CreateBrowser()) != null)
             {
@@ -510,7 +510,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters
                 throw new ActivityException(BrowserError.ExecFailed, Resources.Plugins.Web.R.ErrorBrowserExecFailed_f, e.Message);
             }
 
-            webBrowser.WaitForInputIdle(5000);
+            using (webBrowser)
+                webBrowser.WaitForInputIdle(5000);
 
             // Look for the browser window...
             TimeConstrainedRepeater repeater = new TimeConstrainedRepeater(TimeSpan.FromMilliseconds(200), TimeSpan.FromSeconds(45));
