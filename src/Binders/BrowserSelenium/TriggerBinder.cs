@@ -25,16 +25,16 @@ namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium
             }
         }
 
-        private ClickAction _blickActionMode;
+        private ClickAction _clickActionMode;
         public ClickAction ClickActionMode
         {
             get
             {
-                return _blickActionMode;
+                return _clickActionMode;
             }
             set
             {
-                _blickActionMode = value;
+                _clickActionMode = value;
                 RaisePropertyChanged("ClickActionMode");
             }
         }
