@@ -18,23 +18,23 @@ public class SetActivity : BrowserActivity
 
         var binder = (SetBinder)args.Binder;
 
-        var isTagDetailsObfuscated = binder.DisguiseValue;
+        var isValueDisguised = binder.DisguiseValue;
         if (!string.IsNullOrWhiteSpace(binder.NewValue) && (binder.NewValue.StartsWith("AM3") ||
                                                             binder.NewValue.StartsWith("AM4") ||
                                                             binder.NewValue.StartsWith("AM5")) &&
             binder.NewValue.EndsWith("aME"))
-            isTagDetailsObfuscated = true;
+            isValueDisguised = true;
 
         if (binder.SetAllMatches)
             args.Builder.AppendFormat(R.ActivityTaglineBrowserSetMultiple_f,
                 BrowserAction.GetAttrDescription(binder.AttributeType, binder.SpecificAttribute),
-                isTagDetailsObfuscated ? R.ActivityTaglineBrowserSetDisguisedValue : "\"" + binder.NewValue + "\"",
+                isValueDisguised ? R.ActivityTaglineBrowserSetDisguisedValue : "\"" + binder.NewValue + "\"",
                 binder.SessionName,
                 GetSearchCriteria(binder));
         else
             args.Builder.AppendFormat(R.ActivityTaglineBrowserSetSingle_f,
                 BrowserAction.GetAttrDescription(binder.AttributeType, binder.SpecificAttribute),
-                isTagDetailsObfuscated ? R.ActivityTaglineBrowserSetDisguisedValue : "\"" + binder.NewValue + "\"",
+                isValueDisguised ? R.ActivityTaglineBrowserSetDisguisedValue : "\"" + binder.NewValue + "\"",
                 binder.SessionName,
                 GetSearchCriteria(binder));
     }
