@@ -21,7 +21,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
 
 		public int SelectedIndex
 		{
-			get { return (int)this.GetIntProperty("selectedIndex", -1); }
+			get { return this.GetIntProperty("selectedIndex", -1); }
 			set { SetProperty("selectedIndex", value); }
 		}
 

@@ -144,8 +144,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.InternetExplorer
 			var el = this.Element;
 			while (el != null)
 			{
-				offset.X += (int)el.offsetLeft;
-				offset.Y += (int)el.offsetTop;
+				offset.X += el.offsetLeft;
+				offset.Y += el.offsetTop;
 
 				el = el.offsetParent;
 			}
