@@ -162,8 +162,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
             lock (this)
             {
                 SendRequest(request);
-                var response = GetResponse();
-                return response;
+                return GetResponse();
             }
         }
     }
@@ -324,8 +323,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Firefox
             lock (this)
             {
                 SendRequest(request);
-                var response = GetResponse();
-                return response;
+                return GetResponse();
             }
         }
     }
