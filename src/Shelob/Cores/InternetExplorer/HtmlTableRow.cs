@@ -28,8 +28,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.InternetExplorer
 
       public IEnumerator<IHtmlTableCell> GetEnumerator()
       {
-        var range = Count;
-        for (var i = 0; i < range; i++)
+        var count = Count;
+        for (var i = 0; i < count; i++)
           yield return this[i];
       }
 
