@@ -170,7 +170,7 @@ namespace BelveNex.Plugins.Dissection.Binders.BrowserSelenium
 			this.IsFindByTagEnabled = (temp != null);
 
 			this.Attributes.Clear();
-			foreach (var _HtmlAttribute in p.GetObjects<HtmlAttribute>()) this.Attributes.Add(_HtmlAttribute);
+			foreach (var attribute in p.GetObjects<HtmlAttribute>()) this.Attributes.Add(attribute);
 			this.IsFindByAttributeEnabled = (this.Attributes.Count > 0);
 
 			this.Content = temp = p.GetString(PFindByContents, null);
