@@ -10,15 +10,15 @@ namespace BelveNex.Plugins.Dissection.Activities.Window
     {
         public static string BuildObjectProperties(IEnumerable<ObjectPropertyBinding> properties)
         {
-            var name = new List<string>();
+            var descriptions = new List<string>();
 
             foreach (var p in properties)
             {
                 if (p.IsEnabled)
-                    name.Add(string.Format(R.DescProperty_f, p.Name, p.Value));
+                    descriptions.Add(string.Format(R.DescProperty_f, p.Name, p.Value));
             }
 
-            return string.Join(", ", name);
+            return string.Join(", ", descriptions);
         }
 
         protected string GetTrackingDescription(BamWindowBinder binder)
