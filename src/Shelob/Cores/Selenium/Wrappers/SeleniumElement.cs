@@ -12,42 +12,42 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
     public class SeleniumElement
     {
         private readonly IWebElement mSeleniumElement;
-        private readonly SeleniumDriverWrapper mWebDriver;
+        private readonly SeleniumDriverWrapper mWebDriverWrapper;
         private readonly string mFramePath;
 
         public string FramePath => this.mFramePath;
 
-        public SeleniumDriverWrapper WebDriverWrapper => mWebDriver;
+        public SeleniumDriverWrapper WebDriverWrapper => mWebDriverWrapper;
 
         public IWebElement Element => mSeleniumElement;
 
-        public SeleniumElement(IWebElement element, SeleniumDriverWrapper driver, string mFramePath = null)
+        public SeleniumElement(IWebElement element, SeleniumDriverWrapper driver, string framePath = null)
         {
             this.mSeleniumElement = element;
-            this.mWebDriver = driver;
-            this.mFramePath = mFramePath;
+            this.mWebDriverWrapper = driver;
+            this.mFramePath = framePath;
         }
 
         public List<SeleniumElement> GetFrameElements()
         {
-            var frames = mWebDriver.FindElements(By.TagName("frame"), this.mFramePath, this.mSeleniumElement) ?? new List<SeleniumElement>();
-            var iframes = mWebDriver.FindElements(By.TagName("iframe"), this.mFramePath, this.mSeleniumElement) ?? new List<SeleniumElement>();
+            var frames = mWebDriverWrapper.FindElements(By.TagName("frame"), this.mFramePath, this.mSeleniumElement) ?? new List<SeleniumElement>();
+            var iframes = mWebDriverWrapper.FindElements(By.TagName("iframe"), this.mFramePath, this.mSeleniumElement) ?? new List<SeleniumElement>();
             return frames.Concat(iframes).ToList();
         }
 
         public List<SeleniumElement> FindElements(By by, string framePath)
         {
-            return mWebDriver.FindElements(by, framePath, this.mSeleniumElement);
+            return mWebDriverWrapper.FindElements(by, framePath, this.mSeleniumElement);
         }
 
         public List<SeleniumElement> FindElements(By by)
         {
-            return mWebDriver.FindElements(by, this.mFramePath, this.mSeleniumElement);
+            return mWebDriverWrapper.FindElements(by, this.mFramePath, this.mSeleniumElement);
         }
 
         public SeleniumElement FindElement(By by, string framePath)
         {
-            return mWebDriver.FindElement(by, framePath, this.mSeleniumElement);
+            return mWebDriverWrapper.FindElement(by, framePath, this.mSeleniumElement);
         }
 
         public SeleniumElement FindElement(By by)
@@ -72,7 +72,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
                 }
                 if (counter <= 0)
                     return null;
-                return new SeleniumElement(parent, mWebDriver, mFramePath);
+                return new SeleniumElement(parent, mWebDriverWrapper, mFramePath);
             });
         }
 
@@ -111,7 +111,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
         {
             this.Execute(() =>
             {
-                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
+                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriverWrapper.WebDriver;
                 js.ExecuteScript("arguments[0].setAttribute(arguments[1], arguments[2]);", mSeleniumElement, attrName, value);
             });
         }
@@ -120,7 +120,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
         {
             this.Execute(() =>
             {
-                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
+                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriverWrapper.WebDriver;
                 js.ExecuteScript("arguments[0].removeAttribute(arguments[1]);", mSeleniumElement, attrName);
             });
         }
@@ -129,7 +129,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
         {
             this.Execute(() =>
             {
-                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
+                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriverWrapper.WebDriver;
                 js.ExecuteScript("var el=arguments[0]; el.textContent='" + EscapeSpecialCharacters(content) + "';", mSeleniumElement);
             });
         }
@@ -138,7 +138,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
         {
             this.Execute(() =>
             {
-                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
+                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriverWrapper.WebDriver;
                 js.ExecuteScript("var el=arguments[0]; el.innerHTML='" + EscapeSpecialCharacters(html) + "';", mSeleniumElement);
             });
         }
@@ -147,7 +147,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
         {
             return this.Execute(() =>
             {
-                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
+                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriverWrapper.WebDriver;
                 object ret = null;
                 try
                 {
@@ -165,7 +165,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
         {
             this.Execute(() =>
             {
-                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
+                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriverWrapper.WebDriver;
                 js.ExecuteScript("var el=arguments[0]; el." + propertyName + "='" + EscapeSpecialCharacters(value) + "';", mSeleniumElement);
             });
         }
@@ -179,14 +179,14 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
         {
             return this.Execute(() =>
             {
-                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
+                IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriverWrapper.WebDriver;
                 return js.ExecuteScript("var el=arguments[0]; return el." + propertyName + ";", mSeleniumElement)?.ToString();
             });
         }
 
         private void ScrollIntoView()
         {
-            IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriver.WebDriver;
+            IJavaScriptExecutor js = (IJavaScriptExecutor)this.mWebDriverWrapper.WebDriver;
             js.ExecuteScript("arguments[0].scrollIntoView({ block: \"center\", behavior: \"smooth\" });", mSeleniumElement);
             Thread.Sleep(500);
         }
@@ -205,7 +205,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
             this.Execute(() =>
             {
                 ScrollIntoView();
-                var actions = new Actions(this.mWebDriver.WebDriver);
+                var actions = new Actions(this.mWebDriverWrapper.WebDriver);
                 actions.DoubleClick(mSeleniumElement).Build().Perform();
             });
         }
@@ -215,7 +215,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
             this.Execute(() =>
             {
                 ScrollIntoView();
-                var actions = new Actions(this.mWebDriver.WebDriver);
+                var actions = new Actions(this.mWebDriverWrapper.WebDriver);
                 actions.ClickAndHold(mSeleniumElement).Build().Perform();
             });
         }
@@ -225,7 +225,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
             this.Execute(() =>
             {
                 ScrollIntoView();
-                var actions = new Actions(this.mWebDriver.WebDriver);
+                var actions = new Actions(this.mWebDriverWrapper.WebDriver);
                 actions.Release(mSeleniumElement).Build().Perform();
             });
         }
@@ -235,7 +235,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
             this.Execute(() =>
             {
                 ScrollIntoView();
-                var actions = new Actions(this.mWebDriver.WebDriver);
+                var actions = new Actions(this.mWebDriverWrapper.WebDriver);
                 actions.ContextClick(mSeleniumElement).Build().Perform();
             });
         }
@@ -255,7 +255,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
 
         private void Execute(Action action)
         {
-            this.mWebDriver.Execute((driver) =>
+            this.mWebDriverWrapper.Execute((driver) =>
             {
                 action.Invoke();
             }, this.mFramePath);
@@ -263,7 +263,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
 
         private T Execute<T>(Func<T> action)
         {
-            return this.mWebDriver.Execute((driver) => action.Invoke(), mFramePath);
+            return this.mWebDriverWrapper.Execute((driver) => action.Invoke(), mFramePath);
         }
     }
 }
