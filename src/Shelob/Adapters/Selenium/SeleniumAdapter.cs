@@ -1155,23 +1155,23 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
         private void RemoveHighlightFrame(SeleniumElement el)
         {
-            var el1 = el.FindElement(By.Id("belvenex-selector"));
+            var highlightFrame = el.FindElement(By.Id("belvenex-selector"));
 
-            if (el1 == null)
+            if (highlightFrame == null)
                 return;
 
             var removeScript = $@"
                     { RemoveByIdScript("belvenex-selector")}
                  ";
 
-            el1.InjectScript(removeScript);
+            highlightFrame.InjectScript(removeScript);
         }
 
         private void RemoveJsFromElement(SeleniumElement el)
         {
-            var el1 = el.FindElement(By.Id("belvenex-script"));
+            var scriptElement = el.FindElement(By.Id("belvenex-script"));
 
-            if (el1 == null)
+            if (scriptElement == null)
                 return;
 
             var removeScript = $@"
@@ -1189,7 +1189,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
                     { RemoveByIdScript("belvenex-script")}
                  ";
 
-            el1.InjectScript(removeScript);
+            scriptElement.InjectScript(removeScript);
         }
 
         protected virtual string RemoveByIdScript(string id)
@@ -1277,7 +1277,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
                     Browser.WindowHandleToTabIndexDict.Remove(handle);
 
-                    if (Browser is EdgeBrowserSelenium edgeBrowser2 && edgeBrowser2.IeModeEnabled)
+                    if (Browser is EdgeBrowserSelenium edgeBrowser && edgeBrowser.IeModeEnabled)
                         Browser.UpdateWindowHandlesInBrowserDataFile();
                 }
             }

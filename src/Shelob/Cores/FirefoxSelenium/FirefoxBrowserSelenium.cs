@@ -26,8 +26,8 @@ public class FirefoxBrowserSelenium : BrowserSelenium
         UserProfileDirectory = profilePath;
 
         //inner function
-        FirefoxDriver mWebDriver = CreateFirefoxDriver();
-        if (mWebDriver == null)
+        FirefoxDriver driver = CreateFirefoxDriver();
+        if (driver == null)
         {
             //try to update WebDriver three times before throw an exception
             for (int i = 0; i < 3; i++)
@@ -35,8 +35,8 @@ public class FirefoxBrowserSelenium : BrowserSelenium
                 try
                 {
                     UpdateBrowserDriver();
-                    mWebDriver = CreateFirefoxDriver();
-                    if (mWebDriver != null)
+                    driver = CreateFirefoxDriver();
+                    if (driver != null)
                         break;
                 }
                 catch
@@ -47,9 +47,9 @@ public class FirefoxBrowserSelenium : BrowserSelenium
                 Thread.Sleep(500);
             }
         }
-        if (mWebDriver == null)
+        if (driver == null)
             throw new ActivityException(BrowserError.UnrecognizedBrowserVersion, Resources.Plugins.Web.R.ErrorUnrecognizedBrowserVersion);
-        return new FirefoxSeleniumDriverWrapper(mWebDriver);
+        return new FirefoxSeleniumDriverWrapper(driver);
     }
 
     private FirefoxDriver CreateFirefoxDriver()
