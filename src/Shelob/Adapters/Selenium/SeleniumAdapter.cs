@@ -721,10 +721,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
                     IJavaScriptExecutor js = (IJavaScriptExecutor)driver.WebDriver;
 
-                    var obj = js.ExecuteScript("return window.$belvenex_current_selected;");
-                    IDictionary<string, object> currentSelected = obj as IDictionary<string, object>;
-
-                    return currentSelected;
+                    return js.ExecuteScript("return window.$belvenex_current_selected;") as IDictionary<string, object>;
                 }, "");
 
                 if (currentSelectedJson != null)
@@ -1117,12 +1114,10 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
         private void RemoveHighlightFrameFromFrames()
         {
-            var frames = mInjectedFrames;
-
             if (mInjectedFrames == null || mInjectedFrames.Count == 0)
                 return;
 
-            foreach (var frame in frames)
+            foreach (var frame in mInjectedFrames)
             {
                 if (frame.SeleniumDocument != null)
                     RemoveHighlightFrame(frame.SeleniumDocument);
@@ -1136,12 +1131,10 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
         private void RemoveJsFromFrames()
         {
-            var frames = mInjectedFrames;
-
             if (mInjectedFrames == null || mInjectedFrames.Count == 0)
                 return;
 
-            foreach (var frame in frames)
+            foreach (var frame in mInjectedFrames)
             {
                 if (frame.SeleniumDocument != null)
                     RemoveJsFromElement(frame.SeleniumDocument);

@@ -189,8 +189,7 @@ public class EdgeBrowserSelenium : BrowserSelenium
             //switch to the right tab
             var tabIndex = WindowHandleToTabIndexDict[windowHandle];
             WebDirver.SwitchTo().ActiveElement().SendKeys(Keys.Control + Keys.NumberPad1);
-            var count = tabIndex;
-            for (int i = 1; i < count; i++)
+            for (int i = 1; i < tabIndex; i++)
                 WebDirver.SwitchTo().ActiveElement().SendKeys(Keys.Control + Keys.Tab);
             focused = true;
         }

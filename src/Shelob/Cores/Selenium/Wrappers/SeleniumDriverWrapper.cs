@@ -60,8 +60,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium.Wrappers
             return Execute((driver) =>
             {
                 var be = element ?? GetDocumentElement(driver.WebDriver);
-                List<SeleniumElement> ret = be.FindElements(by).ToList().Select(s => new SeleniumElement(s, driver, framePath)).ToList();
-                return ret;
+                return be.FindElements(by).ToList().Select(s => new SeleniumElement(s, driver, framePath)).ToList();
             }, framePath) ?? new List<SeleniumElement>();
         }
 
