@@ -38,9 +38,9 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
         public override void CloseTab()
         {
             //IE mode doesn't support multi tabs
-            if (IeModeEnabled && Browser.WebDirver.WindowHandles.Count == 1)
+            if (IeModeEnabled && Browser.WebDriver.WindowHandles.Count == 1)
             {
-                RemoveWindowHandleFromDict(Browser.WebDirver.CurrentWindowHandle);
+                RemoveWindowHandleFromDict(Browser.WebDriver.CurrentWindowHandle);
                 Dispose();
             }
             else

@@ -169,7 +169,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
         protected BrowserSelenium Browser { get; set; }
 
         protected string SeleniumWindowHandle { get; set; }
-        public int TabCount { get => Browser.WebDirver.WindowHandles.Count; }
+        public int TabCount { get => Browser.WebDriver.WindowHandles.Count; }
 
         public bool SelectionEnded { get => mBrowserSelectionEnded; }
 
@@ -426,7 +426,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
                 {
                     result = !mIsDisposed
                     && !string.IsNullOrWhiteSpace(SeleniumWindowHandle)
-                    && Browser.WebDirver.WindowHandles.Any(w => w == SeleniumWindowHandle);
+                    && Browser.WebDriver.WindowHandles.Any(w => w == SeleniumWindowHandle);
                 }
                 catch (Exception)
                 {
@@ -453,11 +453,11 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
             Browser.Open(userProfile, sessionName, extensions);
 
-            AddWindowHandleToDict(Browser.WebDirver.CurrentWindowHandle); //add opening window
+            AddWindowHandleToDict(Browser.WebDriver.CurrentWindowHandle); //add opening window
 
             Browser.BrowserReady += RaiseBrowserReady;
 
-            SeleniumWindowHandle = Browser.WebDirver.CurrentWindowHandle;
+            SeleniumWindowHandle = Browser.WebDriver.CurrentWindowHandle;
 
             WindowHandle = Browser.MainWindowHandle;
 
@@ -483,17 +483,17 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
         public override void NavigateForward()
         {
-            Browser.WebDirver.Navigate().Forward();
+            Browser.WebDriver.Navigate().Forward();
         }
 
         public override void Refresh()
         {
-            Browser.WebDirver.Navigate().Refresh();
+            Browser.WebDriver.Navigate().Refresh();
         }
 
         public override void Back()
         {
-            Browser.WebDirver.Navigate().Back();
+            Browser.WebDriver.Navigate().Back();
         }
 
         public override void SwitchTab(SwitchTabByEnum type, string value)
@@ -510,8 +510,8 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
                     SwitchTab(x => x.Url.ToLower() == value.ToLower());
                     break;
                 case SwitchTabByEnum.Id:
-                    if (Browser.WebDirver.WindowHandles.Contains(value))
-                        Browser.WebDirver.SwitchTo().Window(value);
+                    if (Browser.WebDriver.WindowHandles.Contains(value))
+                        Browser.WebDriver.SwitchTo().Window(value);
                     else
                         throw new ActivityException(BrowserError.TabNotFound, BelveNex.Resources.Plugins.Web.R.ErrorTabNotFound);
                     break;
@@ -520,14 +520,14 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
         private void SwitchTab(Func<IWebDriver, bool> predicate)
         {
-            var currentTab = Browser.WebDirver.CurrentWindowHandle;
+            var currentTab = Browser.WebDriver.CurrentWindowHandle;
 
             bool switched = false;
-            foreach (var window in Browser.WebDirver.WindowHandles)
+            foreach (var window in Browser.WebDriver.WindowHandles)
             {
-                Browser.WebDirver.SwitchTo().Window(window);
+                Browser.WebDriver.SwitchTo().Window(window);
 
-                if (predicate.Invoke(Browser.WebDirver))
+                if (predicate.Invoke(Browser.WebDriver))
                 {
                     if (Browser is EdgeBrowserSelenium edgeBrowser)
                         edgeBrowser.CheckAndFocusIeModeTab(window);
@@ -539,42 +539,42 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
             if (!switched)
             {
-                Browser.WebDirver.SwitchTo().Window(currentTab);
+                Browser.WebDriver.SwitchTo().Window(currentTab);
                 throw new ActivityException(BrowserError.TabNotFound, BelveNex.Resources.Plugins.Web.R.ErrorTabNotFound);
             }
         }
 
         public override void NewTab(string url)
         {
-            var oldTabs = Browser.WebDirver.WindowHandles.ToList();
+            var oldTabs = Browser.WebDriver.WindowHandles.ToList();
 
             if (this is EdgeAdapterSelenium edgeAdapter && edgeAdapter.IeModeEnabled)
             {
-                Browser.WebDirver.SwitchTo().NewWindow(WindowType.Window);
+                Browser.WebDriver.SwitchTo().NewWindow(WindowType.Window);
 
                 if (!string.IsNullOrWhiteSpace(url))
                     NavigateTo(url);
             }
             else
             {
-                ((IJavaScriptExecutor)Browser.WebDirver).ExecuteScript("window.open(arguments[0]);", url ?? string.Empty);
+                ((IJavaScriptExecutor)Browser.WebDriver).ExecuteScript("window.open(arguments[0]);", url ?? string.Empty);
             }
 
             var timeout = 100;
-            while (Browser.WebDirver.WindowHandles.Count == oldTabs.Count && timeout > 0)
+            while (Browser.WebDriver.WindowHandles.Count == oldTabs.Count && timeout > 0)
             {
                 timeout--;
                 Thread.Sleep(50);
             }
 
-            var newTab = Browser.WebDirver.WindowHandles.FirstOrDefault(x => !oldTabs.Contains(x));
+            var newTab = Browser.WebDriver.WindowHandles.FirstOrDefault(x => !oldTabs.Contains(x));
 
             if (string.IsNullOrEmpty(newTab))
                 throw new ActivityException(BrowserError.FailedToOpenNewTab, BelveNex.Resources.Plugins.Web.R.ErrorFailedToOpenNewTab);
 
-            Browser.WebDirver.SwitchTo().Window(newTab);
+            Browser.WebDriver.SwitchTo().Window(newTab);
 
-            AddWindowHandleToDict(Browser.WebDirver.CurrentWindowHandle); //add opening window of new tab
+            AddWindowHandleToDict(Browser.WebDriver.CurrentWindowHandle); //add opening window of new tab
         }
         public override void DuplicateTab()
         {
@@ -587,51 +587,51 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
         public override void CloseTab()
         {
             //if there's only one tab then after closing the tab the browser closes.
-            if (Browser.WebDirver.WindowHandles.Count == 1)
+            if (Browser.WebDriver.WindowHandles.Count == 1)
             {
-                RemoveWindowHandleFromDict(Browser.WebDirver.CurrentWindowHandle);
-                Browser.WebDirver.Close();
+                RemoveWindowHandleFromDict(Browser.WebDriver.CurrentWindowHandle);
+                Browser.WebDriver.Close();
             }
             else
             {
-                RemoveWindowHandleFromDict(Browser.WebDirver.CurrentWindowHandle);
+                RemoveWindowHandleFromDict(Browser.WebDriver.CurrentWindowHandle);
 
-                Browser.WebDirver.Close();
+                Browser.WebDriver.Close();
 
-                SeleniumWindowHandle = Browser.WebDirver.WindowHandles[0];
-                Browser.WebDirver.SwitchTo().Window(SeleniumWindowHandle);
+                SeleniumWindowHandle = Browser.WebDriver.WindowHandles[0];
+                Browser.WebDriver.SwitchTo().Window(SeleniumWindowHandle);
             }
         }
         public override void CloseOtherTabs()
         {
-            if (Browser.WebDirver.WindowHandles.Count == 1)
+            if (Browser.WebDriver.WindowHandles.Count == 1)
                 return;
 
-            var currentTab = Browser.WebDirver.CurrentWindowHandle;
+            var currentTab = Browser.WebDriver.CurrentWindowHandle;
 
-            foreach (var window in Browser.WebDirver.WindowHandles)
+            foreach (var window in Browser.WebDriver.WindowHandles)
             {
                 if (window == currentTab)
                     continue;
 
-                Browser.WebDirver.SwitchTo().Window(window);
+                Browser.WebDriver.SwitchTo().Window(window);
 
-                RemoveWindowHandleFromDict(Browser.WebDirver.CurrentWindowHandle);
+                RemoveWindowHandleFromDict(Browser.WebDriver.CurrentWindowHandle);
 
-                Browser.WebDirver.Close();
+                Browser.WebDriver.Close();
             }
 
             SeleniumWindowHandle = currentTab;
-            Browser.WebDirver.SwitchTo().Window(SeleniumWindowHandle);
+            Browser.WebDriver.SwitchTo().Window(SeleniumWindowHandle);
         }
         public override BrowserTabDetails GetTabDetails()
         {
             return new BrowserTabDetails
             {
-                TabId = Browser.WebDirver.CurrentWindowHandle,
-                Title = Browser.WebDirver.Title,
-                URL = Browser.WebDirver.Url,
-                Domain = Browser.WebDirver.Url.GetHostAddress()
+                TabId = Browser.WebDriver.CurrentWindowHandle,
+                Title = Browser.WebDriver.Title,
+                URL = Browser.WebDriver.Url,
+                Domain = Browser.WebDriver.Url.GetHostAddress()
             };
         }
         public override BrowserType BrowserType { get; }
@@ -658,7 +658,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Adapters.Selenium
 
             Browser.BrowserReady += RaiseBrowserReady;
 
-            SeleniumWindowHandle = Browser.WebDirver.CurrentWindowHandle;
+            SeleniumWindowHandle = Browser.WebDriver.CurrentWindowHandle;
 
             WindowHandle = Browser.MainWindowHandle;
 

@@ -188,9 +188,9 @@ public class EdgeBrowserSelenium : BrowserSelenium
 
             //switch to the right tab
             var tabIndex = WindowHandleToTabIndexDict[windowHandle];
-            WebDirver.SwitchTo().ActiveElement().SendKeys(Keys.Control + Keys.NumberPad1);
+            WebDriver.SwitchTo().ActiveElement().SendKeys(Keys.Control + Keys.NumberPad1);
             for (int i = 1; i < tabIndex; i++)
-                WebDirver.SwitchTo().ActiveElement().SendKeys(Keys.Control + Keys.Tab);
+                WebDriver.SwitchTo().ActiveElement().SendKeys(Keys.Control + Keys.Tab);
             focused = true;
         }
         return focused;

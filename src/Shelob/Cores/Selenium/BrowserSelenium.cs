@@ -41,11 +41,11 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
         protected string[] Extensions { get; private set; } = new string[0];
 
         public SeleniumDriverWrapper WebDriverWrapper { get; private set; }
-        public IWebDriver WebDirver => WebDriverWrapper.WebDriver;
+        public IWebDriver WebDriver => WebDriverWrapper.WebDriver;
         public SeleniumElement SeleniumDocument => WebDriverWrapper.GetDocumentElement();
         public IHtmlDocument Document => new HtmlDocument(SeleniumDocument, WebDriverWrapper);
-        public string Source => WebDirver.PageSource;
-        public string CurrentUrl => WebDirver.Url;
+        public string Source => WebDriver.PageSource;
+        public string CurrentUrl => WebDriver.Url;
 
         /// <summary>
         /// Gets the browser's main process, the one the WebDriver started.
@@ -97,11 +97,11 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
             if (string.IsNullOrEmpty(title) && string.IsNullOrEmpty(url))
                 return;
 
-            foreach (var window in WebDirver.WindowHandles)
+            foreach (var window in WebDriver.WindowHandles)
             {
-                WebDirver.SwitchTo().Window(window);
-                if ((string.IsNullOrEmpty(title) || WebDirver.Title.Contains(title))
-                    && (string.IsNullOrEmpty(url) || url.Equals(WebDirver.Url, StringComparison.OrdinalIgnoreCase)))
+                WebDriver.SwitchTo().Window(window);
+                if ((string.IsNullOrEmpty(title) || WebDriver.Title.Contains(title))
+                    && (string.IsNullOrEmpty(url) || url.Equals(WebDriver.Url, StringComparison.OrdinalIgnoreCase)))
                     return;
             }
             throw new ActivityException(BrowserError.TabNotFound, Resources.Plugins.Web.R.ErrorTabNotFound);
@@ -112,7 +112,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
         /// </summary>
         public void NavigateTo(string url)
         {
-            WebDirver.Navigate().GoToUrl(SeleniumAdapter.FormalizeUrl(url));
+            WebDriver.Navigate().GoToUrl(SeleniumAdapter.FormalizeUrl(url));
 
             new Thread(() =>
             {
@@ -170,7 +170,7 @@ namespace BelveNex.Plugins.Dissection.Shelob.Cores.Selenium
             {
                 BrowserType = mBrowserType,
                 ServiceUrl = mWebDriverServiceUrl,
-                SessionId = ((IHasSessionId)WebDirver).SessionId.ToString(),
+                SessionId = ((IHasSessionId)WebDriver).SessionId.ToString(),
                 DriverProcessId = mDriverProcessId,
                 WindowHandles = WindowHandleToTabIndexDict
             };
